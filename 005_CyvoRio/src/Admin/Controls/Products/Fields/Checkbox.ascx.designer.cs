@@ -1,0 +1,11 @@
+namespace CyvoRio.Admin.Controls.Products.Fields
+{
+    public partial class Checkbox
+    {
+        protected global::System.Web.UI.WebControls.Label FieldName;
+        protected global::System.Web.UI.WebControls.CheckBox FieldValue;
+        protected global::System.Web.UI.WebControls.HiddenField FieldIDhf;
+        protected global::System.Web.UI.WebControls.HiddenField ProdIDhf;
+        protected global::System.Web.UI.WebControls.LinkButton Deletebtn;
+    }
+}

@@ -1,0 +1,7 @@
+namespace CyvoRio.Admin
+{
+    public partial class Logout
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyvoRio.Controls.Products.Compare {
+    
+    
+    public partial class Description {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CyvoRio.Users
+{
+    public partial class Joined
+    {
+        protected global::System.Web.UI.WebControls.Label JoinedStatuslbl;
+    }
+}
