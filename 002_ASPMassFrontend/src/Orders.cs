@@ -24,7 +24,9 @@ namespace ASPMassFrontend
 			WaitingForPayment			= 2,
 			WaitingForPaymentApproval	= 3,
 			Finalised					= 4,
-			Unknown						= 5
+			Unknown						= 5,
+			FailedCheckout				= 6,
+			Processing					= 7
 		}
 		#endregion
 

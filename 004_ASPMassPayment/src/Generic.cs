@@ -2,7 +2,7 @@ namespace ASPMassPayment
 {
     using System;
     using ASPMassFrontend;
-    using ASPMassFrontend.Orders;
+    using static ASPMassFrontend.Orders;
 
     /// <summary>
     /// Generic.

@@ -1,7 +1,7 @@
 namespace ASPMassPayment
 {
     using ASPMassFrontend;
-    using ASPMassFrontend.Orders;
+    using static ASPMassFrontend.Orders;
 
     /// <summary>
     /// Interface for payment via ASPMass.

@@ -2,7 +2,7 @@ namespace ASPMassPayment
 {
     using System.Text;
     using ASPMassFrontend;
-    using ASPMassFrontend.Orders;
+    using static ASPMassFrontend.Orders;
     using ASPMAssBase;
 
     /// <summary>

@@ -74,7 +74,7 @@ namespace CyvoRio
                 int _prodID = 0;
                 int.TryParse(prodID, out _prodID);
                 if(_prodID > 0)
-                    return string.Format("/Files/images/products/{0}/{1}{2}", Tools.GetDirectotyID(_prodID), imgtype, imageName);
+                    return string.Format("/Files/images/products/{0}/{1}{2}", ASPMassFrontend.Tools.GetDirectotyID(_prodID), imgtype, imageName);
                 else
                     return "/Images/NoImage.jpeg";
             }

@@ -10,8 +10,8 @@ namespace CyvoRio.Categories
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
-    using BrasaVikFrontend;
-    using BrasaVikPayment;
+    using ASPMassFrontend;
+    using ASPMassPayment;
     using CyvoRio.Controls.Categories;
 
     #endregion

@@ -9,8 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using GarlaRix;
 using CyvoRio.Admin;
 using CyvoRio.Admin.Controls;
-using CyvoRio.Admin.Controls.Catalog.MenuTree;
-using CyvoRio.Admin.Controls.Catalog;
 
 namespace CyvoRio.Errors
 {

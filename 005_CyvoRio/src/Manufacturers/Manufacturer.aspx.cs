@@ -30,7 +30,7 @@ namespace CyvoRio.Manufacturers {
 			}
 
 			if(_pageID == 0) {
-				_topProductsCount = BrasaVikFrontend.Manufacturers.CountProductsInTopManufacturer(_manufacturerID);
+				_topProductsCount = ASPMassFrontend.Manufacturers.CountProductsInTopManufacturer(_manufacturerID);
 				if (_topProductsCount > 0) {
 					FirstPageProducts productsControl = (FirstPageProducts)Page.LoadControl("~/Controls/Manufacturers/FirstPageProducts.ascx");
 					CategoryPlaceHolder.Controls.Add(productsControl);
@@ -51,7 +51,7 @@ namespace CyvoRio.Manufacturers {
         }
 
 		private void SetManufacturerRow() {
-			this._manufacturerRow = BrasaVikFrontend.Manufacturers.GetManufacturer(_manufacturerID);
+			this._manufacturerRow = ASPMassFrontend.Manufacturers.GetManufacturer(_manufacturerID);
 		}
 
 		public int ManufacturerID {

@@ -9,9 +9,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using CyvoRio.Controls.Product;
 using CyvoRio.Controls.Categories;
-using BrasaVikFrontend;
-using BrasaVikPayment;
-using BrasaVikBase.DataTableTools;
+using ASPMassFrontend;
+using ASPMassPayment;
+using ASPMAssBase.DataTableTools;
 
 namespace CyvoRio.Products
 {
@@ -58,7 +58,7 @@ namespace CyvoRio.Products
                 // Without CategoryID the page looks up the product's first category and redirects
                 // to its /CategoryURL/ProductURL.aspx address. SetProductData must run first
                 // because the redirect reads _categoryRow and _productData.
-                _categoryID = BrasaVikFrontend.Products.GetFirstProductCategoryID(_productID);
+                _categoryID = ASPMassFrontend.Products.GetFirstProductCategoryID(_productID);
                 SetProductData();
                 Response.Redirect(String.Format("/{0}/{1}.aspx", _categoryRow["CategoryURL"].ToString(), _productData["ProductURL"].ToString()));
             }
@@ -106,9 +106,9 @@ namespace CyvoRio.Products
             {
                 // Rows[0] assumes the section exists; an unknown category ID throws here and does
                 // not reach the error redirect.
-                _categoryRow = BrasaVikFrontend.Sections.GetSection(_categoryID).Rows[0];
+                _categoryRow = ASPMassFrontend.Sections.GetSection(_categoryID).Rows[0];
                 _categoryURL = _categoryRow["CategoryURL"].ToString();
-                _productData = BrasaVikFrontend.Products.GetProductData(_productID);
+                _productData = ASPMassFrontend.Products.GetProductData(_productID);
             }
             else
             {
@@ -131,7 +131,7 @@ namespace CyvoRio.Products
             Quantitytb_NumericUpDownExtender.Minimum = minimumOrder;
 
             // images
-            _productImages = BrasaVikFrontend.Products.GetProductImages(_productID);
+            _productImages = ASPMassFrontend.Products.GetProductImages(_productID);
             // The first image row is the main picture; with no rows the placeholder image is shown
             // and the enlarge link keeps its markup value.
             if (_productImages.Rows.Count > 0)
@@ -141,7 +141,7 @@ namespace CyvoRio.Products
             }
             else ProductImageimg.ImageUrl = this.Page.ResolveUrl("~/Images/poza2.jpg");
             // stock 
-            ProductStockInfo.Text = Stock.GetStockStatusString(BrasaVikFrontend.Products.GetProductStock(_productID));
+            ProductStockInfo.Text = Stock.GetStockStatusString(ASPMassFrontend.Products.GetProductStock(_productID));
 
             
             // special control with configuration info
@@ -177,7 +177,7 @@ namespace CyvoRio.Products
 
         private void PopulateSpecifications()
         {
-            _productSpecifications = BrasaVikFrontend.Products.GetProductSpecifications(_productID);
+            _productSpecifications = ASPMassFrontend.Products.GetProductSpecifications(_productID);
             CyvoRio.Controls.Product.Specifications control; 
             
             DataSetHelper ds = new DataSetHelper();
@@ -201,7 +201,7 @@ namespace CyvoRio.Products
 
         private void PopulateFields()
         {
-            _productFields = BrasaVikFrontend.Products.GetProductFields(_productID);
+            _productFields = ASPMassFrontend.Products.GetProductFields(_productID);
             InfoUserControl.ProductID = _productID;
             InfoUserControl.ProductData = _productData;
             InfoUserControl.FieldsData = _productFields;
@@ -222,14 +222,14 @@ namespace CyvoRio.Products
 
             // get related ids
             string XMLcompatibleProductIDs;
-            DataTable productIDs = BrasaVikFrontend.Products.GetRelatedProductsIDs(_productID);
+            DataTable productIDs = ASPMassFrontend.Products.GetRelatedProductsIDs(_productID);
 
             // create a XML comptatiable code (required by sql server)
-            XMLcompatibleProductIDs = BrasaVikFrontend.Products.MakeXMLIDs(productIDs);
-            DataTable productSpecs = BrasaVikFrontend.Products.GetProductsSpecifications(XMLcompatibleProductIDs);
-            DataTable productVariants = BrasaVikFrontend.Products.GetProductsVariants(XMLcompatibleProductIDs);
-            DataTable productStock = BrasaVikFrontend.Products.GetProductsStock(XMLcompatibleProductIDs);
-            DataTable productImages = BrasaVikFrontend.Products.GetProductsImages(XMLcompatibleProductIDs);
+            XMLcompatibleProductIDs = ASPMassFrontend.Products.MakeXMLIDs(productIDs);
+            DataTable productSpecs = ASPMassFrontend.Products.GetProductsSpecifications(XMLcompatibleProductIDs);
+            DataTable productVariants = ASPMassFrontend.Products.GetProductsVariants(XMLcompatibleProductIDs);
+            DataTable productStock = ASPMassFrontend.Products.GetProductsStock(XMLcompatibleProductIDs);
+            DataTable productImages = ASPMassFrontend.Products.GetProductsImages(XMLcompatibleProductIDs);
 
             CyvoRio.Controls.Categories.Product control;
             int productID = 0; 
@@ -269,7 +269,7 @@ namespace CyvoRio.Products
             {
                 // Images are kept in per-product folders named by Tools.GetDirectotyID; the
                 // thumbnail carries the thumb_220_165_ prefix before the stored name.
-                return String.Format("/Files/images/products/{0}/thumb_220_165_{1}", Tools.GetDirectotyID(_productID), imageName);
+                return String.Format("/Files/images/products/{0}/thumb_220_165_{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), imageName);
             }
             else
                 return "/Images/NoImage.jpeg";
@@ -279,7 +279,7 @@ namespace CyvoRio.Products
         {
             if (imageName.Length > 0)
             {
-                return String.Format("/Files/images/products/{0}/{1}", Tools.GetDirectotyID(_productID), imageName);
+                return String.Format("/Files/images/products/{0}/{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), imageName);
             }
             else
                 return "/Images/NoImage.jpeg";
@@ -300,12 +300,12 @@ namespace CyvoRio.Products
             {
                 if (!int.TryParse(Session["OrderID"].ToString(), out _orderID))
                 {
-                    _orderID = Orders.GetOrSetOrderID(_userID);
+                    _orderID = ASPMassFrontend.Orders.GetOrSetOrderID(_userID);
                 }
             }
             else
             {
-                _orderID = Orders.GetOrSetOrderID(_userID);
+                _orderID = ASPMassFrontend.Orders.GetOrSetOrderID(_userID);
             }
 
             Session["OrderID"] = _orderID;
@@ -389,7 +389,7 @@ namespace CyvoRio.Products
         {
             if (_userID > 0)
             {
-                BrasaVikFrontend.Products.AddFavoriteProduct(_userID, _productID);
+                ASPMassFrontend.Products.AddFavoriteProduct(_userID, _productID);
                 AddToFaclbl.Text = "Product added to favorites";
             }
             else
@@ -404,7 +404,7 @@ namespace CyvoRio.Products
             // way.
             if (RecomandYourName.Text.Length > 1 && RecomandDestinationEmail.Text.Length > 5)
             {
-                BrasaVikFrontend.Products.AddProductRecommandation(_productID, RecomandDestinationEmail.Text, RecomandYourName.Text, Request.UserHostAddress);
+                ASPMassFrontend.Products.AddProductRecommandation(_productID, RecomandDestinationEmail.Text, RecomandYourName.Text, Request.UserHostAddress);
             }
 
             RecomandLabel.Text = "Recommandation email is queued for submission";
@@ -415,7 +415,7 @@ namespace CyvoRio.Products
             // the confirmation is shown even when the request is dropped.
             if (AskMoreQuestiontb.Text.Length > 4 && AskMoreYourNametb.Text.Length > 2 && AskMoreYourEmailtb.Text.Length > 5)
             {
-                BrasaVikFrontend.Products.AddProductRequest(_productID, AskMoreYourEmailtb.Text, AskMoreYourNametb.Text, AskQuestionSubject.Text, AskMoreQuestiontb.Text, Request.UserHostAddress);
+                ASPMassFrontend.Products.AddProductRequest(_productID, AskMoreYourEmailtb.Text, AskMoreYourNametb.Text, AskQuestionSubject.Text, AskMoreQuestiontb.Text, Request.UserHostAddress);
             }
             AskMoreLabel.Text = "The request was sent. You will receive an response quickly";
         }

@@ -47,11 +47,11 @@ namespace CyvoRio.Top
                 _pageID = 1;
             Master.AddToRoot("Top Products", "");
             Master.SetTitle("Top Products");
-            _productsCount = Products.CountTopProducts();
+            _productsCount = ASPMassFrontend.Products.CountTopProducts();
             // GetPages works out the row offset for the page, for example page 3 with 10 per page
             // giving offset 20, and returns the page count.
             _totalPages = Pagination.GetPages(_pageID, _productsCount, _limit, out _offset);
-            _productData=Products.GetTopProducts(_offset, _limit);            
+            _productData=ASPMassFrontend.Products.GetTopProducts(_offset, _limit);            
             PopulateProducts();
             PopulatePages();
         }
@@ -60,11 +60,11 @@ namespace CyvoRio.Top
         {
             // All products on the page share one id list, so specifications, variants, stock and
             // images are fetched once instead of once per product.
-            string ids = Products.MakeXMLIDs(_productData);
-            DataTable specifications = Products.GetProductsSpecifications(ids);
-            DataTable variants = Products.GetProductsVariants(ids);
-            DataTable stock = Products.GetProductsStock(ids);
-            DataTable images = Products.GetProductsImages(ids);
+            string ids = ASPMassFrontend.Products.MakeXMLIDs(_productData);
+            DataTable specifications = ASPMassFrontend.Products.GetProductsSpecifications(ids);
+            DataTable variants = ASPMassFrontend.Products.GetProductsVariants(ids);
+            DataTable stock = ASPMassFrontend.Products.GetProductsStock(ids);
+            DataTable images = ASPMassFrontend.Products.GetProductsImages(ids);
             global::CyvoRio.Controls.TopProducts.Product currProduct;
             int pid = 0;
             foreach (DataRow dr in _productData.Rows)

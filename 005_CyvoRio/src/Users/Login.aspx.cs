@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Configuration;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using ASPMassFrontend;
 using ASPMAssBase;
 using CyvoRio.Controls.Orders;
-using CyvoRio.Controls.CustomFields;
 using DBauer.Web.UI.WebControls;
 
 

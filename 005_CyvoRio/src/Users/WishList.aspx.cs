@@ -7,8 +7,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using BrasaVikFrontend;
-using BrasaVikBase;
+using ASPMassFrontend;
+using ASPMAssBase;
 using CyvoRio.Controls.Users.WishLists;
 using CyvoRio.Controls.Manufacturers;
 
@@ -25,7 +25,7 @@ namespace CyvoRio.Users
         protected int _totalPages = 0;
         protected int _pageID = 1;
         protected int _offset = 0;
-        protected int _limit = BrasaVikBase.Configuration.GetKeyInt("CartProductsPerPage");
+        protected int _limit = ASPMAssBase.Configuration.GetKeyInt("CartProductsPerPage");
         DataTable _productData;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -48,13 +48,13 @@ namespace CyvoRio.Users
             {
                 _pageID = 1;
             }
-            _productsCount = BrasaVikFrontend.Users.CountProductsInWishList(_userID);
+            _productsCount = ASPMassFrontend.Users.CountProductsInWishList(_userID);
             // GetPages returns the page count and sets _offset through its out parameter. The rows
             // fetched next depend on this offset.
-            _totalPages = BrasaVikFrontend.Pagination.GetPages(_pageID, _productsCount, _limit, out _offset);
+            _totalPages = ASPMassFrontend.Pagination.GetPages(_pageID, _productsCount, _limit, out _offset);
 
             //Set the data adapter
-            _productData = BrasaVikFrontend.Users.GetProductsInWishList(_userID, _offset, _limit);
+            _productData = ASPMassFrontend.Users.GetProductsInWishList(_userID, _offset, _limit);
 
             PopulateProducts();
             PopulatePages();
@@ -73,17 +73,17 @@ namespace CyvoRio.Users
         /// <summary>
         /// Unknown sort values map to an empty string.
         /// </summary>
-        protected string GetSortString(Products.SortType sort)
+        protected string GetSortString(ASPMassFrontend.Products.SortType sort)
         {
             switch (sort)
             {
-                case Products.SortType.NameDown:
+                case ASPMassFrontend.Products.SortType.NameDown:
                     return "NameDown";
-                case Products.SortType.NameUp:
+                case ASPMassFrontend.Products.SortType.NameUp:
                     return "NameUp";
-                case Products.SortType.PriceDown:
+                case ASPMassFrontend.Products.SortType.PriceDown:
                     return "PriceDown";
-                case Products.SortType.PriceUp:
+                case ASPMassFrontend.Products.SortType.PriceUp:
                     return "PriceUp";
                 default:
                     return "";
@@ -101,7 +101,7 @@ namespace CyvoRio.Users
                 int.TryParse(prodID, out intProdID);
                 if (intProdID > 0)
                 {
-                    return string.Format("/Files/images/products/{0}/{1}", Tools.GetDirectotyID(intProdID), imageName);
+                    return string.Format("/Files/images/products/{0}/{1}", ASPMassFrontend.Tools.GetDirectotyID(intProdID), imageName);
                 }
                 else
                     return "/Images/NoImage.jpeg";
@@ -114,11 +114,11 @@ namespace CyvoRio.Users
         {
             // Specs, variants, stock and images are fetched once for every product on the page.
             // Each product's rows are then filtered from those tables.
-            string xml = Products.MakeXMLIDs(_productData);
-            DataTable specs = Products.GetProductsSpecifications(xml);
-            DataTable variants = Products.GetProductsVariants(xml);
-            DataTable stock = Products.GetProductsStock(xml);
-            DataTable images = Products.GetProductsImages(xml);
+            string xml = ASPMassFrontend.Products.MakeXMLIDs(_productData);
+            DataTable specs = ASPMassFrontend.Products.GetProductsSpecifications(xml);
+            DataTable variants = ASPMassFrontend.Products.GetProductsVariants(xml);
+            DataTable stock = ASPMassFrontend.Products.GetProductsStock(xml);
+            DataTable images = ASPMassFrontend.Products.GetProductsImages(xml);
             Product pr;
             int prodID = 0;
             foreach (DataRow productDetails in _productData.Rows)

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GarlaRix;
 
-namespace CyvoRio.Admin.Admin {
+namespace CyvoRio.Admin.Administration {
 public partial class Admin : System.Web.UI.Page {
 
 	public new Master Master {

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-namespace CyvoRio.Admin.Admin
+namespace CyvoRio.Admin.Administration
 {
     public partial class Settings : System.Web.UI.Page
     {

@@ -10,7 +10,7 @@ using ASPMAssBase;
 using GarlaRix;
 using ASPMassNewsletter;
 
-namespace CyvoRio.Admin.Admin
+namespace CyvoRio.Admin.Administration
 {
     public partial class Tools : System.Web.UI.Page
     {
@@ -85,7 +85,7 @@ namespace CyvoRio.Admin.Admin
             // Parses in the current culture; only a parsed date reaches DeleteNewsletter.
             if (DateTime.TryParse(SendAftertb.Text, out startDate))
             {
-                Newsletter.DeleteNewsletter(startDate);
+                ASPMassNewsletter.Newsletter.DeleteNewsletter(startDate);
 
                 Master.AddMessage("All matched newsletters where cleared");
             }

@@ -54,7 +54,7 @@ namespace CyvoRio.Admin.Newsletter
 				}
 			}
 			
-			num = Newsletter.CreateNewsletter(NewsletterTitletb.Text, EmailSubjecttb.Text, TrackEmail.Checked, sendAfter, sendBefore, EmailContenttb.Value, string.Join(",", group.ToArray()));
+			num = ASPMassNewsletter.Newsletter.CreateNewsletter(NewsletterTitletb.Text, EmailSubjecttb.Text, TrackEmail.Checked, sendAfter, sendBefore, EmailContenttb.Value, string.Join(",", group.ToArray()));
 			Response.Redirect("Newsletter.aspx?NewsletterID=" + num.ToString());
 
 		}

@@ -28,9 +28,9 @@ namespace CyvoRio.Admin.Newsletter
     protected global::System.Web.UI.WebControls.RequiredFieldValidator AddFullNametbValidator;
     protected global::System.Web.UI.WebControls.Button AddNewEmailbtn;
 
-    public new global::CyvoRio.Master Master
+    public new global::CyvoRio.Admin.Master Master
     {
-      get { return (global::CyvoRio.Master)base.Master; }
+      get { return (global::CyvoRio.Admin.Master)base.Master; }
     }
   }
 }

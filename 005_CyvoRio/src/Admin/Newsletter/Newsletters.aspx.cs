@@ -37,7 +37,7 @@ namespace CyvoRio.Admin.Newsletter
 			int newsletterID = (int)NewslettersGW.DataKeys[gridRow.RowIndex].Value;
 			
 			// Resubmit to the queue
-			DataRow newsRow = Newsletter.GetNewsletter(newsletterID);
+			DataRow newsRow = ASPMassNewsletter.Newsletter.GetNewsletter(newsletterID);
 			string groups;
 			if (newsRow["Groups"].ToString().Split(',').Length > 0)
 			{
@@ -49,7 +49,7 @@ namespace CyvoRio.Admin.Newsletter
 			}
 
 
-			Newsletter.SendNewsletter(newsletterID, groups);
+			ASPMassNewsletter.Newsletter.SendNewsletter(newsletterID, groups);
 			
 			// Rebind
 			NewslettersGW.DataBind();
@@ -66,7 +66,7 @@ namespace CyvoRio.Admin.Newsletter
 			int newsletterID = (int)NewslettersGW.DataKeys[gridRow.RowIndex].Value;
 			
 			// Send to the queue
-			DataRow newsRow = Newsletter.GetNewsletter(newsletterID);
+			DataRow newsRow = ASPMassNewsletter.Newsletter.GetNewsletter(newsletterID);
 			string groups;
 			
 			if (newsRow["Groups"].ToString().Split(',').Length > 0)
@@ -79,7 +79,7 @@ namespace CyvoRio.Admin.Newsletter
 			}
 		 
 
-			Newsletter.SendNewsletter(newsletterID, groups);
+			ASPMassNewsletter.Newsletter.SendNewsletter(newsletterID, groups);
 			
 			// Rebind
 			NewslettersGW.DataBind();

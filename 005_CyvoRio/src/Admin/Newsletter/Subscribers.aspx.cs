@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using BrasaVikNewsletter;
-using BrasaVikBase.DataTableTools;
+using ASPMassNewsletter;
+using ASPMAssBase.DataTableTools;
 
 namespace CyvoRio.Admin.Newsletter
 {

@@ -100,8 +100,8 @@ namespace CyvoRio.Admin.Orders
         private void MakeCategoriesTree()
         {
 
-            CategoryHierarchy.CategoryCollection catCollection =
-                CategoryHierarchy.Common.GetRootCategories(0);
+            GarlaRix.CategoryHierarchy.CategoryCollection catCollection =
+                GarlaRix.CategoryHierarchy.Common.GetRootCategories(0);
             CategoriesTreeView.DataSource = catCollection;
             CategoriesTreeView.ShowLines = true;
             CategoriesTreeView.DataBind();

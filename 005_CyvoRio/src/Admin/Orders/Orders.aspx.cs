@@ -2,9 +2,9 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using GarlaRix;
-using BrasaVikFrontend;
-using BrasaVikPayment;
-using BrasaVikBase;
+using ASPMassFrontend;
+using ASPMassPayment;
+using ASPMAssBase;
 
 namespace CyvoRio.Admin.Orders
 {

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using BrasaVikFrontend;
+using ASPMassFrontend;
 using System.Collections.Generic;
 
 namespace CyvoRio.Controls.Categories

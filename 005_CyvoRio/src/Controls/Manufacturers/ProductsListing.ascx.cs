@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ASPMassFrontend.Controls;
 
 namespace CyvoRio.Controls.Manufacturers 
 {  
@@ -23,7 +22,7 @@ namespace CyvoRio.Controls.Manufacturers
         protected int _pageID = 1;
         protected int _offset = 0;
         protected string _filterString=null;
-        protected ASPMassFrontend.Products.SortType _sortType = ASPMassFrontend.Products.SortType.None;
+        protected ASPMassFrontend.Products.SortType _sortType = ASPMassFrontend.Products.SortType.NotSet;
         protected int _limit = ASPMAssBase.Configuration.GetKeyInt("CartProductsPerPage");
         private DataTable _productData;
         protected string _URL;
@@ -69,29 +68,29 @@ namespace CyvoRio.Controls.Manufacturers
             switch (sortString) 
             {
                 case "NameDown":
-                    _sortType = ASPMassFrontend.Products.SortType.ProductNameDesc;
+                    _sortType = ASPMassFrontend.Products.SortType.NameDown;
                     break;
                 case "NameUp":
-                    _sortType = ASPMassFrontend.Products.SortType.ProductNameAsc;
+                    _sortType = ASPMassFrontend.Products.SortType.NameUp;
                     break;
                 case "PriceDown":
-                    _sortType = ASPMassFrontend.Products.SortType.ProductPriceDesc;
+                    _sortType = ASPMassFrontend.Products.SortType.PriceDown;
                     break;
                 case "PriceUp":
-                    _sortType = ASPMassFrontend.Products.SortType.ProductPriceAsc;
+                    _sortType = ASPMassFrontend.Products.SortType.PriceUp;
                     break;
             }
         }
 
         protected string GetSortString(ASPMassFrontend.Products.SortType sort) {
             switch (sort) {
-                case ASPMassFrontend.Products.SortType.ProductNameDesc:
+                case ASPMassFrontend.Products.SortType.NameDown:
                     return "NameDown";
-                case ASPMassFrontend.Products.SortType.ProductNameAsc:
+                case ASPMassFrontend.Products.SortType.NameUp:
                     return "NameUp";
-                case ASPMassFrontend.Products.SortType.ProductPriceDesc:
+                case ASPMassFrontend.Products.SortType.PriceDown:
                     return "PriceDown";
-                case ASPMassFrontend.Products.SortType.ProductPriceAsc:
+                case ASPMassFrontend.Products.SortType.PriceUp:
                     return "PriceUp";
                 default:
                     return "";
@@ -159,10 +158,10 @@ namespace CyvoRio.Controls.Manufacturers
         }
 
         private void SetSortLinks() {
-            OrderNameUp.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.ProductNameAsc);
-            OrderNameDown.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.ProductNameDesc);
-            OrderPriceUp.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.ProductPriceAsc);
-            OrderPriceDown.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.ProductPriceDesc);
+            OrderNameUp.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.NameUp);
+            OrderNameDown.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.NameDown);
+            OrderPriceUp.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.PriceUp);
+            OrderPriceDown.HRef = MakeSortLink(ASPMassFrontend.Products.SortType.PriceDown);
         }
 
         /// <summary>

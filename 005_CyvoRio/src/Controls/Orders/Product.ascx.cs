@@ -79,7 +79,7 @@ namespace CyvoRio.Controls.Orders
 
 		private void ShowSelectedOptions()
 		{
-			DataTable options = Orders.GetOrderStackOptions(orderID, productID, stackID);
+			DataTable options = ASPMassFrontend.Orders.GetOrderStackOptions(orderID, productID, stackID);
 
             if (options.Rows.Count > 0)
             {

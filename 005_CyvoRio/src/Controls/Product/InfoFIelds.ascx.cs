@@ -89,7 +89,7 @@ namespace CyvoRio.Controls.Product
             // MANUFACTURER
             if (_manufacturerID > 1)
             {
-                DataRow manufacturerRow = Manufacturers.GetManufacturer(_manufacturerID);
+                DataRow manufacturerRow = ASPMassFrontend.Manufacturers.GetManufacturer(_manufacturerID);
 
                 if (manufacturerRow != null)
                 {
@@ -144,7 +144,7 @@ namespace CyvoRio.Controls.Product
             if (_productData["ProductFile"].ToString().Length > 0)
             {
                 // send file contents to response
-                string path = ASPMAssBase.Configuration.GetKey("CartSiteDir") + "/Files/files/products/" + Tools.GetDirectotyID(_productID) + "/" + productFile + ".upload";
+                string path = ASPMAssBase.Configuration.GetKey("CartSiteDir") + "/Files/files/products/" + ASPMassFrontend.Tools.GetDirectotyID(_productID) + "/" + productFile + ".upload";
 
                 // The header must be set before WriteFile, since headers cannot change after the
                 // body starts to flush.

@@ -20,7 +20,7 @@ namespace CyvoRio.Controls.Search {
         protected int _pageID=1;
         protected int _offset = 0;
         protected string _filterString=null;
-        protected ASPMassFrontend.Search.SortType _sortType = ASPMassFrontend.Search.SortType.None;
+        protected ASPMassFrontend.Search.SortType _sortType = ASPMassFrontend.Search.SortType.NotSet;
         /// <summary>
         /// Page size read from configuration; it sets both the query limit and the page count.
         /// </summary>
@@ -72,22 +72,22 @@ namespace CyvoRio.Controls.Search {
         protected void SetSortType(string sortString) {
             switch (sortString) {
                 case "NameDown":
-                    _sortType = ASPMassFrontend.Search.SortType.ProductNameDesc;
+                    _sortType = ASPMassFrontend.Search.SortType.NameDown;
                     break;
                 case "NameUp":
-                    _sortType = ASPMassFrontend.Search.SortType.ProductNameAsc;
+                    _sortType = ASPMassFrontend.Search.SortType.NameUp;
                     break;
                 case "PriceDown":
-                    _sortType = ASPMassFrontend.Search.SortType.ProductPriceDesc;
+                    _sortType = ASPMassFrontend.Search.SortType.PriceDown;
                     break;
                 case "PriceUp":
-                    _sortType = ASPMassFrontend.Search.SortType.ProductPriceAsc;
+                    _sortType = ASPMassFrontend.Search.SortType.PriceUp;
                     break;
                 case "RelDown":
-                    _sortType = ASPMassFrontend.Search.SortType.ProductRelevanceDesc;
+                    _sortType = ASPMassFrontend.Search.SortType.RelDown;
                     break;
                 case "RelUp":
-                    _sortType = ASPMassFrontend.Search.SortType.ProductRelevanceAsc;
+                    _sortType = ASPMassFrontend.Search.SortType.RelUp;
                     break;
             }
         }
@@ -97,17 +97,17 @@ namespace CyvoRio.Controls.Search {
         /// </summary>
         protected string GetSortString(ASPMassFrontend.Search.SortType sort) {
             switch (sort) {
-                case ASPMassFrontend.Search.SortType.ProductNameDesc:
+                case ASPMassFrontend.Search.SortType.NameDown:
                     return "NameDown";
-                case ASPMassFrontend.Search.SortType.ProductNameAsc:
+                case ASPMassFrontend.Search.SortType.NameUp:
                     return "NameUp";
-                case ASPMassFrontend.Search.SortType.ProductPriceDesc:
+                case ASPMassFrontend.Search.SortType.PriceDown:
                     return "PriceDown";
-                case ASPMassFrontend.Search.SortType.ProductPriceAsc:
+                case ASPMassFrontend.Search.SortType.PriceUp:
                     return "PriceUp";
-                case ASPMassFrontend.Search.SortType.ProductRelevanceDesc:
+                case ASPMassFrontend.Search.SortType.RelDown:
                     return "RelDown";
-                case ASPMassFrontend.Search.SortType.ProductRelevanceAsc:
+                case ASPMassFrontend.Search.SortType.RelUp:
                     return "RelUp";
                 default:
                     return "";
@@ -180,12 +180,12 @@ namespace CyvoRio.Controls.Search {
         }
 
         private void SetSortLinks() {
-            OrderNameUp.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.ProductNameAsc);
-            OrderNameDown.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.ProductNameDesc);
-            OrderPriceUp.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.ProductPriceAsc);
-            OrderPriceDown.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.ProductPriceDesc);
-            OrderRelUp.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.ProductRelevanceAsc);
-            OrderRelDown.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.ProductRelevanceDesc);
+            OrderNameUp.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.NameUp);
+            OrderNameDown.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.NameDown);
+            OrderPriceUp.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.PriceUp);
+            OrderPriceDown.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.PriceDown);
+            OrderRelUp.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.RelUp);
+            OrderRelDown.HRef = MakeSortLink(ASPMassFrontend.Search.SortType.RelDown);
         }
 
         private string MakeSortLink(ASPMassFrontend.Search.SortType sortType) {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Web.UI.WebControls;
 
 using GarlaRix;
-using BrasaVikFrontend;
+using ASPMassFrontend;
 using DBauer.Web.UI.WebControls;
 
 namespace CyvoRio.Admin.Catalog.Destinations

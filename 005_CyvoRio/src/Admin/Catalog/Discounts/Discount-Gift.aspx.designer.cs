@@ -22,9 +22,9 @@ namespace CyvoRio.Admin.Catalog.Discounts
     protected global::System.Web.UI.WebControls.Button Updatebtn;
     protected global::System.Web.UI.WebControls.Button Deletebtn;
 
-    public new global::CyvoRio.Master Master
+    public new global::CyvoRio.Admin.Master Master
     {
-      get { return (global::CyvoRio.Master)base.Master; }
+      get { return (global::CyvoRio.Admin.Master)base.Master; }
     }
   }
 }

@@ -87,7 +87,7 @@ namespace CyvoRio.Admin.Catalog.Discounts
         /// </summary>
         private void MakeCategoriesTree()
         {
-            CategoryHierarchy.CategoryCollection rootCategories = CategoryHierarchy.Common.GetRootCategories(0);
+            GarlaRix.CategoryHierarchy.CategoryCollection rootCategories = GarlaRix.CategoryHierarchy.Common.GetRootCategories(0);
             CategoriesTreeView.DataSource = rootCategories;
             CategoriesTreeView.ShowLines = true;
             CategoriesTreeView.DataBind();

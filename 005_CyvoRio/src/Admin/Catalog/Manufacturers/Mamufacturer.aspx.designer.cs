@@ -24,9 +24,9 @@ namespace CyvoRio.Admin.Catalog.Manufacturers
     protected global::System.Web.UI.WebControls.Button DeleteImage;
     protected global::System.Web.UI.WebControls.Button UpdateImage;
 
-    public new global::CyvoRio.Master Master
+    public new global::CyvoRio.Admin.Master Master
     {
-      get { return (global::CyvoRio.Master)base.Master; }
+      get { return (global::CyvoRio.Admin.Master)base.Master; }
     }
   }
 }

@@ -11,7 +11,7 @@ using DBauer.Web.UI.WebControls;
 using System.Text;
 
 using GarlaRix;
-using BrasaVikBase;
+using ASPMAssBase;
 
 namespace CyvoRio.Admin.Catalog.Products
 {
@@ -78,7 +78,7 @@ namespace CyvoRio.Admin.Catalog.Products
         {
             int type = 0;
 
-            CategoryHierarchy.CategoryCollection Cats = CategoryHierarchy.Common.GetRootCategories(type);
+            GarlaRix.CategoryHierarchy.CategoryCollection Cats = GarlaRix.CategoryHierarchy.Common.GetRootCategories(type);
 
             CategoriesTreeView.DataSource = Cats;
             CategoriesTreeView.ShowLines = true;

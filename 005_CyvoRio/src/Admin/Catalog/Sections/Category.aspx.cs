@@ -12,8 +12,8 @@ using Image = System.Drawing.Image;
 using FredCK.FCKeditorV2;
 using DBauer.Web.UI.WebControls;
 using GarlaRix;
-using BrasaVikBase;
-using BrasaVikPayment;
+using ASPMAssBase;
+using ASPMassPayment;
 
 namespace CyvoRio.Admin.Catalog.Sections
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Data;
 using System.Data.SqlClient;
-using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Web;
@@ -14,7 +13,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using GarlaRix;
-using BrasaVikBase;
+using ASPMAssBase;
 
 namespace CyvoRio.Admin.Catalog.Sections
 {

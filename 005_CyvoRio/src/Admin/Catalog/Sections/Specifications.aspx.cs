@@ -7,8 +7,8 @@ using System.Web.UI.WebControls;
 using FredCK.FCKeditorV2;
 using DBauer.Web.UI.WebControls;
 using GarlaRix;
-using BrasaVikFrontend;
-using BrasaVikPayment;
+using ASPMassFrontend;
+using ASPMassPayment;
 
 namespace CyvoRio.Admin.Catalog.Sections
 {

@@ -2,8 +2,8 @@ using System;
 using System.Web.UI.WebControls;
 
 using GarlaRix;
-using BrasaVikBase;
-using BrasaVikFrontend;
+using ASPMAssBase;
+using ASPMassFrontend;
 using DBauer.Web.UI.WebControls;
 
 namespace CyvoRio.Admin.Catalog.Supliers

@@ -61,13 +61,13 @@ namespace CyvoRio.Controls.Orders.Addresses {
 
 			switch (fieldLocation) {
 				case 1:
-					BrasaVikFrontend.Orders.UpdateOrderOptionFieldValueID(orderID, fieldID, fieldValue);
+					ASPMassFrontend.Orders.UpdateOrderOptionFieldValueID(orderID, fieldID, fieldValue);
 					break;
 				case 2:
-					BrasaVikFrontend.Orders.UpdateOrderBillingFieldValueID(orderID, fieldID, fieldValue);
+					ASPMassFrontend.Orders.UpdateOrderBillingFieldValueID(orderID, fieldID, fieldValue);
 					break;
 				case 3:
-					BrasaVikFrontend.Orders.UpdateOrderShippingFieldValueID(orderID, fieldID, fieldValue);
+					ASPMassFrontend.Orders.UpdateOrderShippingFieldValueID(orderID, fieldID, fieldValue);
 					break;
 			}
 

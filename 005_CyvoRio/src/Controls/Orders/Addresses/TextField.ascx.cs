@@ -67,13 +67,13 @@ namespace CyvoRio.Controls.Orders.Addresses {
 
 			switch (fieldLocation) {
 				case 1:
-					BrasaVikFrontend.Orders.UpdateOrderOptionFieldValue(orderID, fieldID, fieldValue);
+					ASPMassFrontend.Orders.UpdateOrderOptionFieldValue(orderID, fieldID, fieldValue);
 					break;
 				case 2:
-					BrasaVikFrontend.Orders.UpdateOrderBillingFieldValue(orderID, fieldID, fieldValue);
+					ASPMassFrontend.Orders.UpdateOrderBillingFieldValue(orderID, fieldID, fieldValue);
 					break;
 				case 3:
-					BrasaVikFrontend.Orders.UpdateOrderShippingFieldValue(orderID, fieldID, fieldValue);
+					ASPMassFrontend.Orders.UpdateOrderShippingFieldValue(orderID, fieldID, fieldValue);
 					break;
 			}
 

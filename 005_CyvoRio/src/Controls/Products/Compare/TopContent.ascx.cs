@@ -220,7 +220,7 @@ namespace CyvoRio.Controls.Products.Compare
                 Int32.TryParse(prodID, out intProdId);
                 if (intProdId > 0)
                 {
-                    return String.Format("/Files/images/products/{0}/thumb_180_135_{1}", BrasaVikFrontend.Tools.GetDirectotyID(intProdId), imageName);
+                    return String.Format("/Files/images/products/{0}/thumb_180_135_{1}", ASPMassFrontend.Tools.GetDirectotyID(intProdId), imageName);
                 }
                 else
                 {

@@ -59,13 +59,13 @@ namespace CyvoRio.Controls.Users.Addresses
 
 			switch (fieldLocation) {
 				case 1:
-					BrasaVikFrontend.Users.UpdateUserOptionFieldValueID(userID, fieldID, fieldValue);
+					ASPMassFrontend.Users.UpdateUserOptionFieldValueID(userID, fieldID, fieldValue);
 					break;
 				case 2:
-					BrasaVikFrontend.Users.UpdateUserBillingFieldValueID(userID, fieldID, fieldValue);
+					ASPMassFrontend.Users.UpdateUserBillingFieldValueID(userID, fieldID, fieldValue);
 					break;
 				case 3:
-					BrasaVikFrontend.Users.UpdateUserShippingFieldValueID(userID, fieldID, fieldValue);
+					ASPMassFrontend.Users.UpdateUserShippingFieldValueID(userID, fieldID, fieldValue);
 					break;
 			}
 

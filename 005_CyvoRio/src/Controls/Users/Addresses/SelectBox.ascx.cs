@@ -2,8 +2,8 @@ using System;
 using System.Data;
 using System.Web.UI.WebControls;
 
-using BrasaVikFrontend;
-using BrasaVikBase;
+using ASPMassFrontend;
+using ASPMAssBase;
 
 namespace CyvoRio.Controls.Users.Addresses
 {
@@ -56,7 +56,7 @@ namespace CyvoRio.Controls.Users.Addresses
         }
         private void PopulateDropDown(string selectedID)
         {
-            DataTable table = BrasaVikFrontend.Users.GetUserFieldValues(fieldID);
+            DataTable table = ASPMassFrontend.Users.GetUserFieldValues(fieldID);
             ListItem item;
             foreach(DataRow row in table.Rows)
             {
@@ -82,13 +82,13 @@ namespace CyvoRio.Controls.Users.Addresses
             switch (fieldLocation)
             {
                 case 1:
-                    BrasaVikFrontend.Users.UpdateUserOptionFieldValueID(userID, fieldID, fieldValueID);
+                    ASPMassFrontend.Users.UpdateUserOptionFieldValueID(userID, fieldID, fieldValueID);
                     break;
                 case 2:
-                    BrasaVikFrontend.Users.UpdateUserBillingFieldValueID(userID, fieldID, fieldValueID);
+                    ASPMassFrontend.Users.UpdateUserBillingFieldValueID(userID, fieldID, fieldValueID);
                     break;
                 case 3:
-                    BrasaVikFrontend.Users.UpdateUserShippingFieldValueID(userID, fieldID, fieldValueID);
+                    ASPMassFrontend.Users.UpdateUserShippingFieldValueID(userID, fieldID, fieldValueID);
                     break;
             }
         }

@@ -2,8 +2,8 @@ using System;
 using System.Data;
 using System.Web.UI.WebControls;
 
-using BrasaVikFrontend;
-using BrasaVikBase;
+using ASPMassFrontend;
+using ASPMAssBase;
 namespace CyvoRio.Controls.Users.Addresses
 {
     public class TextField : System.Web.UI.UserControl
@@ -71,13 +71,13 @@ namespace CyvoRio.Controls.Users.Addresses
             switch (fieldLocation)
             {
                 case 1:
-                    BrasaVikFrontend.Users.UpdateUserOptionFieldValue(userID, fieldID, value);
+                    ASPMassFrontend.Users.UpdateUserOptionFieldValue(userID, fieldID, value);
                     break;
                 case 2:
-                    BrasaVikFrontend.Users.UpdateUserBillingFieldValue(userID, fieldID, value);
+                    ASPMassFrontend.Users.UpdateUserBillingFieldValue(userID, fieldID, value);
                     break;
                 case 3:
-                    BrasaVikFrontend.Users.UpdateUserShippingFieldValue(userID, fieldID, value);
+                    ASPMassFrontend.Users.UpdateUserShippingFieldValue(userID, fieldID, value);
                     break;
             }
         }

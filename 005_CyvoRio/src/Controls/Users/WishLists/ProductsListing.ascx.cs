@@ -72,13 +72,13 @@ namespace CyvoRio.Controls.Users.WishLists
         {
             switch (sort)
             {
-                case ASPMassFrontend.Products.SortType.AlphabetDesc:
+                case ASPMassFrontend.Products.SortType.NameDown:
                     return "NameDown";
-                case ASPMassFrontend.Products.SortType.AlphabetAsc:
+                case ASPMassFrontend.Products.SortType.NameUp:
                     return "NameUp";
-                case ASPMassFrontend.Products.SortType.PriceDesc:
+                case ASPMassFrontend.Products.SortType.PriceDown:
                     return "PriceDown";
-                case ASPMassFrontend.Products.SortType.PriceAsc:
+                case ASPMassFrontend.Products.SortType.PriceUp:
                     return "PriceUp";
                 default:
                     return "";

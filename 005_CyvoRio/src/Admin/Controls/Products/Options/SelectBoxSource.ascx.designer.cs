@@ -1,0 +1,13 @@
+namespace CyvoRio.Admin.Controls.Products.Options
+{
+    public partial class SelectBoxSource
+    {
+        protected global::System.Web.UI.WebControls.Label OptiondName;
+        protected global::System.Web.UI.WebControls.HiddenField OptionIDhf;
+        protected global::System.Web.UI.WebControls.HiddenField ProdIDhf;
+        protected global::System.Web.UI.WebControls.TextBox OptionPrice;
+        protected global::System.Web.UI.WebControls.Panel ValuesPanel;
+        protected global::System.Web.UI.WebControls.GridView OptionValuesGV;
+        protected global::System.Web.UI.WebControls.TextBox NewFieldValuetb;
+    }
+}

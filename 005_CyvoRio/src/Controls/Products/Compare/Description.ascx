@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="_Description.ascx.cs" Inherits="CyvoRio.Controls.Products.Compare.Description" %>

@@ -1,0 +1,6 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="CartMenu.ascx.cs" Inherits="CyvoRio.Controls.Site.CartMenu" %>
+<strong>Cart</strong><br />
+<asp:PlaceHolder ID="LastProductPlaceHolder" runat="server">
+Last added: <asp:HyperLink ID="LastProducthl" runat="server" /> x <asp:Label ID="Quantitylbl" runat="server" />
+</asp:PlaceHolder>
+<asp:Label ID="EmptyCartlbl" runat="server" Text="Your cart is empty" />

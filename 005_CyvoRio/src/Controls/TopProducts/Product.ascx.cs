@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using System.Text;
+
+namespace CyvoRio.Controls.TopProducts {
+
+    public partial class Product : System.Web.UI.UserControl 
+    {
+        protected int _productID = 0;
+        protected DataRow _productDetails = null;
+        protected DataRow _productImages = null;
+        protected DataRow[] _productSpecifications = null;
+        protected DataRow[] _productVariants = null;
+
+        public int ProductID {
+            set { _productID = value; }
+        }
+
+        public DataRow ProductImages {
+            set { _productImages = value; }
+        }
+        
+        public DataRow ProductDetails {
+            set { _productDetails = value; }
+        }
+
+        public DataRow[] ProductSpecifications {
+            set { _productSpecifications = value; }
+        }
+
+        public DataRow[] ProductVariants {
+            set { _productVariants = value; }
+        }
+
+        /// <summary>
+        /// All the data setters must be called before this method. The details row needs
+        /// ProductURL, ProductSmallDescription, ProductName and ProductPrice.
+        /// </summary>
+        public void SetDetails() 
+        {
+            ProductTitlea.HRef = String.Format("/{0}.aspx", _productDetails["ProductURL"].ToString());
+            ProductTitlea.Title =_productDetails["ProductSmallDescription"].ToString();
+            ProductTitlea.InnerText = _productDetails["ProductName"].ToString();
+            Pricelbl.Text = String.Format("{0:C}",decimal.Parse(_productDetails["ProductPrice"].ToString()));
+
+            SetImage();
+            SetVariants();
+            // When there are no specifications, the short description is shown in their place.
+            if (!SetSpecifications()) 
+            {
+                SpecsPlaceholder.InnerText = _productDetails["ProductSmallDescription"].ToString();
+            }
+        }
+
+        private void SetImage() {
+            if (_productImages!=null && _productImages["ProductImage"].ToString().Length > 0) {
+                // Uses the 80x60 thumbnail from the product's directory.
+                ProductImageimg.Src = String.Format("/Files/Images/Products/{0}/thumb_80_60_{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), _productImages["ProductImage"]);
+            }
+            else 
+            {
+                ProductImageimg.Src = "/Images/NoImage.jpeg";
+            }
+        }
+
+        private bool SetSpecifications() 
+        {
+            StringBuilder sb = new StringBuilder();
+            if (_productSpecifications.Length > 0) 
+            {
+                foreach (DataRow row in _productSpecifications) 
+                {
+                    sb.AppendFormat("<strong>{0}</strong>: {1}<br />", row["SpecName"], row["SpecValue"]);
+                }
+                SpecsPlaceholder.InnerHtml = sb.ToString();
+                return true;
+            }
+            return false;
+        }
+
+        private void SetVariants() {
+            StringBuilder sb = new StringBuilder();
+            if (_productVariants.Length > 0) {
+                VariantsPlaceHolder.Visible = true;
+                sb.Append("<strong>Variants</strong>: ");
+                List<string> variants= new List<string>();
+                foreach (DataRow row in _productVariants) {
+                    variants.Add(row["VariantName"].ToString());
+                }
+                sb.Append(String.Join(", ", variants.ToArray()));
+                VariantsPlaceHolder.InnerHtml = sb.ToString();
+            }
+            else 
+            {
+                VariantsPlaceHolder.Visible = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CyvoRio.Controls.TopProducts {
+
+    public partial class Product {
+        protected global::System.Web.UI.HtmlControls.HtmlAnchor ProductTitlea;
+        protected global::System.Web.UI.HtmlControls.HtmlImage ProductImageimg;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl SpecsPlaceholder;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl VariantsPlaceHolder;
+        protected global::System.Web.UI.WebControls.Label Pricelbl;
+    }
+}

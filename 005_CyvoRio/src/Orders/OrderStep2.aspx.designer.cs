@@ -1,0 +1,6 @@
+namespace CyvoRio.Orders
+{
+    public partial class OrderStep2
+    {
+    }
+}

@@ -1,0 +1,36 @@
+#!/usr/bin/env bash
+# run.sh start       builds, starts MariaDB (loading the database if absent), the site, and prints its URL
+# run.sh test        starts as above, then runs the tests
+# run.sh newsletter  sends the pending newsletters (NewsletterSender)
+set -e
+cd "$(dirname "$0")"
+top=$PWD
+site=$top/005_CyvoRio/src
+export MONO_IOMAP=all
+
+database() {
+  service mariadb start >/dev/null 2>&1 || service mysql start >/dev/null
+  if ! mariadb -e 'USE CyvoRio' 2>/dev/null; then
+    mariadb < "$site/App_Data/CyvoRio.sql"
+  fi
+  for f in Admin Frontend; do mariadb CyvoRio < "$site/App_Data/$f.sql"; done
+}
+
+start() {
+  dotnet build CyvoRio.sln -nologo -v q
+  database
+  mkdir -p .run
+  pkill -f 'fastcgi-mono-server4.*tcp:127.0.0.1:9000' || true
+  [ -f .run/nginx.pid ] && kill "$(cat .run/nginx.pid)" 2>/dev/null || true
+  (cd "$site" && nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$top/.run/fastcgi.log" 2>&1 &)
+  nohup nginx -p "$top/" -c deploy/nginx.conf > .run/nginx.log 2>&1 &
+  for i in $(seq 60); do curl -s -o /dev/null http://127.0.0.1:8080/Default.aspx && break; sleep 1; done
+  echo "The site is served at http://127.0.0.1:8080/"
+}
+
+case "$1" in
+  start) start ;;
+  test) start; dotnet test tests/CyvoRio.Tests.csproj -nologo ;;
+  newsletter) mono 006_NewsletterSender/bin/Debug/net48/NewsletterSender.exe ;;
+  *) echo "usage: run.sh start|test|newsletter"; exit 1 ;;
+esac
