@@ -52,7 +52,7 @@ namespace CyvoRio.Tests
             Location = response.RequestMessage.RequestUri;
             Html = response.Content.ReadAsStringAsync().Result;
             if (response.StatusCode != HttpStatusCode.OK)
-                throw new Exception(response.StatusCode + " " + Location + "\n" + Html);
+                throw new Exception(response.StatusCode + " " + Location + "\n" + Html.Substring(0, Math.Min(Html.Length, 3000)));
             return Html;
         }
 

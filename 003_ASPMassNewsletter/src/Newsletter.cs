@@ -79,6 +79,27 @@ namespace ASPMassNewsletter
 		}
 
 		/// <summary>
+		/// Returns the newsletter whose GUID the public view link carries, or null when none
+		/// matches.
+		/// </summary>
+		public static DataRow GetNewsletterByGUID (string newsletterGUID)
+		{
+			DbCommand cmd = BaseDB.CreateCommand();
+			cmd.CommandText = "GetNewsletterByGUID";
+
+			DbParameter prm;
+
+			prm = cmd.CreateParameter(); prm.ParameterName = "@NewsletterGUID"; prm.Value = newsletterGUID; prm.DbType = DbType.String; prm.Direction = ParameterDirection.Input; cmd.Parameters.Add(prm);
+
+			DataTable dt = BaseDB.ExecuteSelect(cmd);
+
+			if (dt.Rows.Count>0)
+				return (dt.Rows[0]);
+			else
+				return (null);
+		}
+
+		/// <summary>
 		/// Rewrites every field of the newsletter, including its groups string.
 		/// </summary>
 		public static bool UpdateNewsletter (int newsletterID, string newsletterName, string newsletterSubject, bool trackIt, DateTime startdate, DateTime enddate, string emailContent, string groups)

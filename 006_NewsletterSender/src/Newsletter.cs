@@ -32,7 +32,7 @@ namespace NewsletterSender
             client.Host = Configuration.GetKey("SMTPServer");
             client.Port = Configuration.GetKeyInt("SMTPPort");
             client.DeliveryMethod = SmtpDeliveryMethod.Network;
-            client.UseDefaultCredentials = true;
+            client.UseDefaultCredentials = false;
 
             // One message object is reused for every issue and recipient, so Subject, Body and To
             // are overwritten each time rather than rebuilt.

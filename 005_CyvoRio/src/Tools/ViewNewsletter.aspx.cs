@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -11,10 +12,14 @@ namespace CyvoRio.Tools
     public partial class ViewNewsletter : System.Web.UI.Page
     {
         /// <summary>
-        /// No code-behind work; the markup alone renders this page.
+        /// Shows the newsletter whose GUID the link carries as NewsletterID.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
+            DataRow news = ASPMassNewsletter.Newsletter.GetNewsletterByGUID(Request.QueryString["NewsletterID"]);
+            if (news == null) Response.Redirect("~/Default.aspx");
+            PageTitlelbl.Text = news["NewsletterSubject"].ToString();
+            PageContent.InnerHtml = news["EmailContent"].ToString();
         }
     }
 }

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace CyvoRio.Tests
+{
+    /// <summary>
+    /// Newsletter groups, subscribers, newsletters, their public pages and the NewsletterSender program
+    /// </summary>
+    public class NewsletterTests
+    {
+        private const string Pages = "/Admin/Newsletter/";
+        private const string Field = "ctl00$AdminPlaceHolder$";
+        private readonly string u = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>The fields that post back the link named text in the grid row that shows rowText</summary>
+        private static Dictionary<string, string> Link(string html, string rowText, string text)
+        {
+            Match m = Regex.Match(html, Regex.Escape(rowText) + "<(?:(?!</tr>).)*?__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\">" + text + "<", RegexOptions.Singleline);
+            Assert.True(m.Success, text + " link of " + rowText);
+            return new Dictionary<string, string> { { "__EVENTTARGET", m.Groups[1].Value }, { "__EVENTARGUMENT", m.Groups[2].Value } };
+        }
+
+        private static string AddGroup(Site site, string name)
+        {
+            site.Get(Pages + "Groups.aspx");
+            site.Post(new Dictionary<string, string> { { Field + "NewsLetterGroupNametb", name }, { Field + "NewsLetterGroupDesctb", "d" }, { Field + "NewsLetterButton", "Add" } });
+            return Site.Scalar("SELECT GroupID FROM NewsletterGroups WHERE NewsLetterGroupName = @p0", name);
+        }
+
+        private static void AddSubscriber(Site site, string email, string group)
+        {
+            site.Get(Pages + "Subscribers.aspx");
+            site.Post(new Dictionary<string, string> { { Field + "Emailtb", email }, { Field + "FullNametb", "N " + email }, { Field + "GroupDD", group },
+                { Field + "Commentstb", "c" }, { Field + "NewSubscriberButton", "Add" } });
+        }
+
+        /// <summary>Composes a newsletter for the group in AddMessage and returns its ID, shown by the edit page it opens</summary>
+        private static string Compose(Site site, string subject, string group, DateTime after, DateTime before)
+        {
+            site.Get(Pages + "AddMessage.aspx");
+            site.Post(new Dictionary<string, string> { { Field + "NewsletterTitletb", subject }, { Field + "EmailSubjecttb", subject }, { Field + "GroupList", group },
+                { Field + "SendAftertb", after.ToString("yyyy-MM-dd HH:mm:ss") }, { Field + "SendBeforetb", before.ToString("yyyy-MM-dd HH:mm:ss") },
+                { Field + "EmailContenttb", "<p>Text of " + subject + "</p>" }, { Field + "UpdateNewsletter", "Save" } });
+            Assert.EndsWith("/Newsletter.aspx", site.Location.AbsolutePath);
+            return site.Location.Query.Split('=')[1];
+        }
+
+        private static void Submit(Site site, string subject, string link = "Submit")
+        {
+            site.Get(Pages + "Newsletters.aspx");
+            site.Post(Link(site.Html, subject, link));
+            Assert.Contains("Newsletter has been processed", site.Html);
+        }
+
+        /// <summary>Runs NewsletterSender against a local SMTP server and returns the messages that arrived</summary>
+        private static string[] Send()
+        {
+            var smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:2525") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            var output = smtp.StandardOutput.ReadToEndAsync();
+            try
+            {
+                for (int i = 0; i < 50; i++) try { new TcpClient("127.0.0.1", 2525).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
+                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_NewsletterSender/bin/Debug/net48/NewsletterSender.exe");
+                var sender = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false });
+                sender.WaitForExit();
+                Assert.Equal(0, sender.ExitCode);
+            }
+            finally
+            {
+                smtp.Kill();
+            }
+            return output.Result.Split(new[] { "MESSAGE FOLLOWS" }, StringSplitOptions.None);
+        }
+
+        [Fact]
+        public void GroupIsAddedAndAnEmptyNameIsRefused()
+        {
+            var site = new Site().AdminLogin();
+            Assert.NotNull(AddGroup(site, "g" + u));
+            Assert.Contains("The group was successfuly added", site.Html);
+            Assert.Contains("g" + u, site.Html);
+
+            site.Post(new Dictionary<string, string> { { Field + "NewsLetterGroupNametb", "" }, { Field + "NewsLetterGroupDesctb", "d" }, { Field + "NewsLetterButton", "Add" } });
+            Assert.Contains("There was an error adding the new group", site.Html);
+        }
+
+        [Fact]
+        public void GroupInUseIsNotDeletedAndAFreeOneIs()
+        {
+            var site = new Site().AdminLogin();
+            AddSubscriber(site, u + "@x.test", AddGroup(site, "used" + u));
+            string free = AddGroup(site, "free" + u);
+
+            site.Get(Pages + "Groups.aspx");
+            site.Post(Link(site.Html, "used" + u, "Delete"));
+            Assert.Contains("Unable to delete the group. The group might be in use.", site.Html);
+            site.Post(Link(site.Html, "free" + u, "Delete"));
+            Assert.Contains("The group was successfuly deleted", site.Html);
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM NewsletterGroups WHERE GroupID = @p0", free));
+            Assert.Equal("1", Site.Scalar("SELECT COUNT(*) FROM NewsletterGroups WHERE NewsLetterGroupName = @p0", "used" + u));
+        }
+
+        [Fact]
+        public void SubscriberIsAddedOnceAndMovedToAnotherGroup()
+        {
+            var site = new Site().AdminLogin();
+            string first = AddGroup(site, "a" + u), second = AddGroup(site, "b" + u), email = u + "@x.test";
+            AddSubscriber(site, email, first);
+            Assert.Contains("The subscriber was successfuly added.", site.Html);
+            AddSubscriber(site, email, second);
+            Assert.Contains("Unable to add the new subscriber. The email might already exists.", site.Html);
+
+            site.Post(Link(site.Html, email, "Edit"));
+            string list = Regex.Match(site.Html, "name=\"([^\"]*SelectGroupDD)\"").Groups[1].Value;
+            var update = Link(site.Html, email, "Update");
+            update[list] = second;
+            site.Post(update);
+            Assert.Equal(second, Site.Scalar("SELECT GroupID FROM Subscribers WHERE Email = @p0", email));
+        }
+
+        [Fact]
+        public void ComposedNewsletterIsEditedWithExtraRecipients()
+        {
+            var site = new Site().AdminLogin();
+            string group = AddGroup(site, "g" + u);
+            string id = Compose(site, "n" + u, group, DateTime.Now, DateTime.Now.AddDays(1));
+            Assert.Equal(group, Site.Scalar("SELECT `Groups` FROM Newsletters WHERE NewsletterID = @p0", id));
+            Assert.Contains("Text of n" + u, site.Html);
+
+            site.Post(new Dictionary<string, string> { { Field + "NewsletterTitletb", "t" + u }, { Field + "UpdateNewsletter", "Save" } });
+            Assert.Equal("t" + u, Site.Scalar("SELECT NewsletterName FROM Newsletters WHERE NewsletterID = @p0", id));
+
+            site.Post(new Dictionary<string, string> { { Field + "AddEmailtb", u + "@x.test" }, { Field + "AddFullNametb", "Extra" }, { Field + "AddNewEmailbtn", "Add" } });
+            Assert.Contains(u + "@x.test", site.Html);
+            site.Post(Link(site.Html, u + "@x.test", "Delete"));
+            Assert.DoesNotContain("<td>" + u + "@x.test</td>", site.Html);
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM NewsletterAditionalEmails WHERE NewsletterID = @p0", id));
+        }
+
+        [Fact]
+        public void SubmitQueuesTheGroupAndExtraRecipientsOnceAndTheLogListsThem()
+        {
+            var site = new Site().AdminLogin();
+            string group = AddGroup(site, "g" + u);
+            AddSubscriber(site, "a" + u + "@x.test", group);
+            AddSubscriber(site, "b" + u + "@x.test", AddGroup(site, "other" + u));
+            string id = Compose(site, "n" + u, group, DateTime.Now, DateTime.Now.AddDays(1));
+            site.Post(new Dictionary<string, string> { { Field + "AddEmailtb", "c" + u + "@x.test" }, { Field + "AddFullNametb", "Extra" }, { Field + "AddNewEmailbtn", "Add" } });
+
+            Submit(site, "n" + u);
+            Submit(site, "n" + u, "Resubmit");
+            Assert.Equal("2", Site.Scalar("SELECT COUNT(*) FROM NewsletterQueue WHERE NewsletterID = @p0", id));
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM NewsletterQueue WHERE Email = @p0", "b" + u + "@x.test"));
+
+            site.Get(Pages + "Log.aspx?NewsletterID=" + id);
+            Assert.Contains("a" + u + "@x.test", site.Html);
+            Assert.Contains("c" + u + "@x.test", site.Html);
+        }
+
+        [Fact]
+        public void SenderMailsEachNewsletterInItsDatesOnceToEveryRecipient()
+        {
+            var site = new Site().AdminLogin();
+            string group = AddGroup(site, "g" + u);
+            AddSubscriber(site, "a" + u + "@x.test", group);
+            AddSubscriber(site, "b" + u + "@x.test", group);
+            string id = Compose(site, "now" + u, group, DateTime.Now.AddMinutes(-1), DateTime.Now.AddDays(1));
+            Compose(site, "later" + u, group, DateTime.Now.AddDays(1), DateTime.Now.AddDays(2));
+            Compose(site, "past" + u, group, DateTime.Now.AddDays(-2), DateTime.Now.AddDays(-1));
+            foreach (string subject in new[] { "now", "later", "past" })
+                Submit(site, subject + u);
+
+            string[] mails = Send().Where(m => m.Contains("Subject: now" + u + "'")).ToArray();
+            Assert.Equal(2, mails.Length);
+            Assert.Contains(mails, m => m.Contains("a" + u + "@x.test"));
+            Assert.Contains(mails, m => m.Contains("b" + u + "@x.test"));
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM NewsletterQueue q JOIN Newsletters n ON n.NewsletterID = q.NewsletterID WHERE n.NewsletterName IN (@p0, @p1) AND q.IsSent = 1", "later" + u, "past" + u));
+
+            string guid = Site.Scalar("SELECT NewslettedGUID FROM Newsletters WHERE NewsletterID = @p0", id);
+            Assert.Contains("<p>Text of now" + u + "</p>", mails[0]);
+            Assert.Contains("href=\"http://127.0.0.1:8080/Tools/RemoveNewsletter.aspx\"", mails[0]);
+            string view = Regex.Match(mails[0], "href=\"([^\"]*ViewNewsletter.aspx\\?NewsletterID=" + guid + ")\"").Groups[1].Value;
+            string page = new Site().Get(view);
+            Assert.Contains("now" + u + "</span>", page);
+            Assert.Contains("<p>Text of now" + u + "</p>", page);
+
+            Assert.DoesNotContain(Send(), m => m.Contains("Subject: now" + u + "'"));
+        }
+
+        [Fact]
+        public void UnsubscribeTakesOnlyThatAddressOffAndAnUnknownViewLinkGoesHome()
+        {
+            var site = new Site().AdminLogin();
+            string group = AddGroup(site, "g" + u);
+            AddSubscriber(site, "a" + u + "@x.test", group);
+            AddSubscriber(site, "b" + u + "@x.test", group);
+
+            var visitor = new Site();
+            visitor.Get("/Tools/RemoveNewsletter.aspx");
+            visitor.Post(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$Emailtb", "a" + u + "@x.test" }, { "ctl00$ContentPlaceHolder1$Removebtn", "Unsubscribe" } });
+            Assert.Contains("was removed from the newsletter list", visitor.Html);
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM Subscribers WHERE Email = @p0", "a" + u + "@x.test"));
+            Assert.Equal("1", Site.Scalar("SELECT COUNT(*) FROM Subscribers WHERE Email = @p0", "b" + u + "@x.test"));
+
+            visitor.Get("/Tools/ViewNewsletter.aspx?NewsletterID=" + u);
+            Assert.EndsWith("/Default.aspx", visitor.Location.AbsolutePath);
+        }
+    }
+}
