@@ -19,7 +19,7 @@ database() {
 start() {
   dotnet build CyvoRio.sln -nologo -v q
   database
-  mkdir -p .run
+  mkdir -p .run "$site"/Files/images/{products,categories,manufacturers}/temp "$site"/Files/files/products
   pkill -f 'fastcgi-mono-server4.*tcp:127.0.0.1:9000' || true
   [ -f .run/nginx.pid ] && kill "$(cat .run/nginx.pid)" 2>/dev/null || true
   (cd "$site" && nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$top/.run/fastcgi.log" 2>&1 &)

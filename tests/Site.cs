@@ -77,7 +77,7 @@ namespace CyvoRio.Tests
                     form[Attr(select.Value, "name")] = WebUtility.HtmlDecode(Attr(option.Value, "value") ?? "");
             }
             foreach (Match area in Regex.Matches(html, "<textarea[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                form[Attr(area.Value, "name")] = WebUtility.HtmlDecode(area.Groups[1].Value);
+                form[Attr(area.Value, "name")] = WebUtility.HtmlDecode(Regex.Replace(area.Groups[1].Value, "^\r?\n", ""));
             return form;
         }
 

@@ -30,7 +30,7 @@ namespace GarlaRix
 		//PURPOSE: Remove all files in ALL "Temp" directories
 		public void EmptyTempDirs()
 		{
-			String strPath = "E:/work/ASPMass/GarlaRix/Files/Files/";
+			String strPath = Configuration.GetKey("CartSiteDir") + "/Files/";
 			DirectoryInfo appDir = new DirectoryInfo(strPath);
 			foreach (DirectoryInfo dir in appDir.GetDirectories())
 			{

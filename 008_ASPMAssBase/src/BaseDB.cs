@@ -38,23 +38,14 @@ namespace ASPMAssBase
     }
 
     /// <summary>
-    /// Runs the command and returns its rows
+    /// Runs the command and returns its rows, all of them: no key of the source table is applied
     /// </summary>
     public static DataTable ExecuteSelect(DbCommand command)
     {
       DataTable table = new DataTable();
-      try
-      {
-        command.Connection.Open();
-        using (DbDataReader reader = command.ExecuteReader())
-        {
-          table.Load(reader);
-        }
-      }
-      finally
-      {
-        command.Connection.Close();
-      }
+      DbDataAdapter adapter = DbProviderFactories.GetFactory(Settings.ProviderName).CreateDataAdapter();
+      adapter.SelectCommand = command;
+      adapter.Fill(table);
       return table;
     }
 

@@ -39,7 +39,7 @@ namespace CyvoRio.Admin.Content
             {
                 // Response.Redirect ends the request here, so the template lookup below never runs
                 // with a missing code.
-                Response.Redirect("CMS.aspx");
+                Response.Redirect("../Catalog/Content/CMS.aspx");
             }
             else
             {
@@ -51,7 +51,7 @@ namespace CyvoRio.Admin.Content
             // point.
             if (_templateCodeData == null)
             {
-                Response.Redirect("CMS.aspx");
+                Response.Redirect("../Catalog/Content/CMS.aspx");
             }
 
             if (!IsPostBack)
