@@ -51,7 +51,7 @@ namespace CyvoRio.Admin.Catalog.Discounts
             DiscountCodetb.ReadOnly = true;
             DiscountedValue.Text = discount["DiscountedValue"].ToString();
 
-            if (discount["DiscountedValue"].ToString() == "True")
+            if (discount["DiscountedTypeID"].ToString() == "True")
                 DiscountedValueType.Text = "$";
             else
                 DiscountedValueType.Text = "%";

@@ -39,17 +39,34 @@ namespace CyvoRio.Admin.Catalog.Discounts
         string discount_id = drt.Text;
         HiddenField discountType = (HiddenField)drv.FindControl("DiscountTypeID");
 
-        // A type flag of false opens the price-discount page and true opens the gift-discount
-        // page; text that is not a boolean makes Convert.ToBoolean throw.
-        if (Convert.ToBoolean(discountType.Value) == false)
-        {
-          this.Response.Redirect("Discount-Price.aspx?DiscountID=" + discount_id);
-        }
-        else
-        {
-          this.Response.Redirect("Discount-Gift.aspx?DiscountID=" + discount_id);
-        }
+        // The discount type opens the edit page of its kind.
+        this.Response.Redirect(EditPage(discountType.Value) + discount_id);
       }
+    }
+
+    protected void AddNewDiscount_Click(object sender, EventArgs e)
+    {
+      // A new code must be given and not in use; the discount then opens in the edit page of its kind.
+      if (NewDiscountCode.Text.Length > 0 && AdminDiscounts.DiscountCodeExists(NewDiscountCode.Text) == 0)
+      {
+        int discountID = AdminDiscounts.AddNewDiscount(NewDiscountName.Text, NewDiscountCode.Text, int.Parse(NewDiscountType.SelectedValue),
+          DateTime.Now, DateTime.Now.AddMonths(6), 0, NewDiscountedType.SelectedIndex == 1);
+        this.Response.Redirect(EditPage(NewDiscountType.SelectedValue) + discountID, true);
+      }
+      else
+      {
+        Master.AddError("The discount code is empty or already in use");
+      }
+    }
+
+    /// <summary>
+    /// The edit page of a discount type (1 to 11, see DiscountTypes) with its query key.
+    /// </summary>
+    private static string EditPage(string discountTypeID)
+    {
+      string[] pages = { "Discount_Category", "Discount_Product", "Discount_User", "Discount_Global", "Discount_Category", "Discount_Product",
+        "Discount_User", "Discount_Global", "Discount_Vouchers", "Discount_Vouchers", "Discount-Gift" };
+      return pages[int.Parse(discountTypeID) - 1] + ".aspx?DiscountID=";
     }
     
   }

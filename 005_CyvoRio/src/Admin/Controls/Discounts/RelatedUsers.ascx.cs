@@ -40,7 +40,7 @@ namespace CyvoRio.Admin.Controls.Discounts
             {
                 // Otherwise the parent has just set the properties, so the link, label and hidden
                 // fields are written from them.
-                this.RelatedUserlb.HRef = RelatedUserlb.ResolveUrl("~/Admin/Catalog/Users/User.aspx?UserID=" + relatedUserID.ToString());
+                this.RelatedUserlb.HRef = RelatedUserlb.ResolveUrl("~/Admin/Users/User.aspx?UserID=" + relatedUserID.ToString());
                 this.RelatedUserlb.InnerText = email;
                 this.RelatedUserIDhf.Value = relatedUserID.ToString();
                 this.DiscountIDhf.Value = discountID.ToString();
