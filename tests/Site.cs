@@ -28,15 +28,21 @@ namespace CyvoRio.Tests
             return Keep(client.GetAsync(path).Result);
         }
 
-        /// <summary>Posts the current page's form back with the given fields changed, as a browser does</summary>
-        public string Post(Dictionary<string, string> fields)
+        /// <summary>Posts the current page's form back with the given fields changed, as a browser does,
+        /// with a file in the named file field when one is given</summary>
+        public string Post(Dictionary<string, string> fields, string fileField = null, string fileName = null, byte[] file = null)
         {
             var form = Form(Html);
             foreach (var f in fields)
                 form[f.Key] = f.Value;
+            var body = new MultipartFormDataContent();
+            foreach (var f in form)
+                body.Add(new StringContent(f.Value), f.Key);
+            if (fileField != null)
+                body.Add(new ByteArrayContent(file), fileField, fileName);
             Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"");
             var target = new Uri(Location, WebUtility.HtmlDecode(action.Groups[1].Value));
-            return Keep(client.PostAsync(target, new FormUrlEncodedContent(form)).Result);
+            return Keep(client.PostAsync(target, body).Result);
         }
 
         /// <summary>Logs in as the seeded administrator</summary>

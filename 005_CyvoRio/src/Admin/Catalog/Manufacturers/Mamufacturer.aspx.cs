@@ -120,7 +120,7 @@ namespace CyvoRio.Admin.Catalog.Manufacturers
 
         // Each upload is first saved to a temp folder under the manufacturer ID, and any older
         // temp file with the same name is removed first.
-        string tempImageLocation = Configuration.GetKey("CartSiteDir") + "\\Files\\images\\manufacturers\\temp\\" + manufacturerID + "_" + Path.GetFileName(ProductFile.FileName);
+        string tempImageLocation = Configuration.GetKey("CartSiteDir") + "/Files/images/manufacturers/temp/" + manufacturerID + "_" + Path.GetFileName(ProductFile.FileName);
         if (File.Exists(tempImageLocation)) File.Delete(tempImageLocation);
         ProductFile.SaveAs(tempImageLocation);
 
@@ -129,7 +129,7 @@ namespace CyvoRio.Admin.Catalog.Manufacturers
         // The final file is named after the manufacturer ID plus the upload's extension, such as
         // 12.png, so a new logo overwrites the old one.
         string imageName = manufacturerID + imageExtension;
-        string imageDestination = Configuration.GetKey("CartSiteDir") + "\\Files\\images\\manufacturers\\" + imageName;
+        string imageDestination = Configuration.GetKey("CartSiteDir") + "/Files/images/manufacturers/" + imageName;
 
         if (KeepOriginal.Checked)
         {

@@ -186,7 +186,7 @@ namespace CyvoRio.Admin.Catalog.Sections
                 string uploadName = Path.GetFileName(ProductFile.FileName);
                 // The temp name is prefixed with the category id so uploads for different
                 // categories do not collide.
-                string tempFile = Configuration.GetKey("CartSiteDir") + "\\Files\\images\\categories\\temp\\" + categoryID + "_" + Path.GetFileNameWithoutExtension(uploadName);
+                string tempFile = Configuration.GetKey("CartSiteDir") + "/Files/images/categories/temp/" + categoryID + "_" + Path.GetFileNameWithoutExtension(uploadName);
                 if (File.Exists(tempFile)) File.Delete(tempFile);
                 ProductFile.SaveAs(tempFile);
                 FileInfo tempFileInfo = new FileInfo(tempFile);
@@ -196,7 +196,7 @@ namespace CyvoRio.Admin.Catalog.Sections
                 // One image per category: the file is named after the id, so a new upload replaces
                 // the old one of the same extension.
                 string finalName = categoryID.ToString() + ext;
-                string finalFile = Configuration.GetKey("CartSiteDir") + "\\Files\\images\\categories\\" + finalName;
+                string finalFile = Configuration.GetKey("CartSiteDir") + "/Files/images/categories/" + finalName;
 
 
                 if (KeepOriginal.Checked)

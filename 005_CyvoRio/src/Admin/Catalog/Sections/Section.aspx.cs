@@ -179,7 +179,7 @@ namespace CyvoRio.Admin.Catalog.Sections
             if (ProductFile.HasFile && IsImageExtension(Path.GetExtension(ProductFile.FileName)))
             {
                 // make temp file then resize it from there.
-                string tempFile = Configuration.GetKey("CartSiteDir") + "\\Files\\images\\categories\\temp\\"
+                string tempFile = Configuration.GetKey("CartSiteDir") + "/Files/images/categories/temp/"
                     + sectionID + "_" + Path.GetFileName(ProductFile.FileName);
                 if (File.Exists(tempFile))
                     File.Delete(tempFile);
@@ -190,7 +190,7 @@ namespace CyvoRio.Admin.Catalog.Sections
                 // we have the extension
                 // now make the filename in categories dir
                 string productImage = sectionID + extension;
-                string prodImagePath = Configuration.GetKey("CartSiteDir") + "\\Files\\images\\categories\\" + productImage;
+                string prodImagePath = Configuration.GetKey("CartSiteDir") + "/Files/images/categories/" + productImage;
 
                 // check to see if kepp original
                 // otherwise resize, cropping into center if asked

@@ -41,7 +41,7 @@ namespace CyvoRio.Admin.Catalog.Supliers
             {
                 // SelectCommand is replaced with only a WHERE clause; the grid rebinds with this
                 // text and the typed filter values bound as parameters.
-                SupliersDS.SelectCommand = " WHERE (([SuplierName] LIKE '%' + @SuplierName + '%') AND ([SuplierCompany] LIKE '%' + @SuplierCompany + '%'))";
+                SupliersDS.SelectCommand += " WHERE (([SuplierName] LIKE '%' + @SuplierName + '%') AND ([SuplierCompany] LIKE '%' + @SuplierCompany + '%'))";
                 // Clearing first keeps parameters from an earlier filter out of the command.
                 SupliersDS.SelectParameters.Clear();
                 SupliersDS.SelectParameters.Add("SuplierCompany", TypeCode.String, SuplierCompanyFilter.Text);
@@ -50,14 +50,14 @@ namespace CyvoRio.Admin.Catalog.Supliers
             else if (SuplierNameFilter.Text.Length > 0)
             {
                 //Filter by Suplier Name
-                SupliersDS.SelectCommand = " WHERE ([SuplierName] LIKE '%' + @SuplierName + '%') ";
+                SupliersDS.SelectCommand += " WHERE ([SuplierName] LIKE '%' + @SuplierName + '%') ";
                 SupliersDS.SelectParameters.Clear();
                 SupliersDS.SelectParameters.Add("SuplierName", TypeCode.String, SuplierNameFilter.Text);
             }
             else if (SuplierCompanyFilter.Text.Length > 0)
             {
                 //Filter by Suplier Company
-                SupliersDS.SelectCommand = " WHERE ([SuplierCompany] LIKE '%' + @SuplierCompany + '%') ";
+                SupliersDS.SelectCommand += " WHERE ([SuplierCompany] LIKE '%' + @SuplierCompany + '%') ";
                 SupliersDS.SelectParameters.Clear();
                 SupliersDS.SelectParameters.Add("SuplierCompany", TypeCode.String, SuplierCompanyFilter.Text);
             }
