@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# run.sh start       builds, starts MariaDB (loading the database if absent), the site, and prints its URL
+# run.sh start       builds, starts MariaDB (creating what the database lacks), the site, and prints its URL
 # run.sh test        starts as above, then runs the tests
 # run.sh newsletter  sends the pending newsletters (NewsletterSender)
 set -e
@@ -10,10 +10,7 @@ export MONO_IOMAP=all
 
 database() {
   service mariadb start >/dev/null 2>&1 || service mysql start >/dev/null
-  if ! mariadb -e 'USE CyvoRio' 2>/dev/null; then
-    mariadb < "$site/App_Data/CyvoRio.sql"
-  fi
-  for f in Admin Frontend; do mariadb CyvoRio < "$site/App_Data/$f.sql"; done
+  for f in CyvoRio Admin Frontend; do mariadb < "$site/App_Data/$f.sql"; done
 }
 
 start() {
