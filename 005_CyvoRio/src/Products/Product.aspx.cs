@@ -125,7 +125,7 @@ namespace CyvoRio.Products
             // start value is not kept as a fallback.
             double minimumOrder = 1.0;
             double.TryParse(_productData["ProductMinOrder"].ToString(), out minimumOrder);
-            Quantitytb.Text = minimumOrder.ToString();
+            if (!IsPostBack) Quantitytb.Text = minimumOrder.ToString();
             // The up-down extender uses the same minimum as the starting quantity, so a new
             // visitor starts at the lowest amount that may be ordered.
             Quantitytb_NumericUpDownExtender.Minimum = minimumOrder;
@@ -150,7 +150,7 @@ namespace CyvoRio.Products
             // options for that product.
             ProductConfigurationUC.Populate();
 
-            AskQuestionSubject.Text = "Question about: " + _productData["ProductName"].ToString();
+            if (!IsPostBack) AskQuestionSubject.Text = "Question about: " + _productData["ProductName"].ToString();
 
             if (_userID > 0)
             {

@@ -191,7 +191,7 @@ namespace CyvoRio.Users
 
         protected void ProceedToPaymentbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("CreateOrderStep5.aspx", true);
+            Response.Redirect("CreateOrderStep5.aspx?OrderID=" + _orderID.ToString(), true);
         }
 
         #region Master

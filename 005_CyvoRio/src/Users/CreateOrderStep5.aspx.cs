@@ -1,0 +1,30 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace CyvoRio.Users
+{
+    /// <summary>
+    /// Payment of one of the user's orders, shown by the payment form control.
+    /// </summary>
+    public class CreateOrderStep5 : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Runs before the control, so a visitor who is not logged in never reaches the order.
+            if (Session["LogedIn"] == null || Session["LogedIn"].ToString() != "Yes")
+            {
+                Response.Redirect(this.Page.ResolveUrl("~/Users/Login.aspx"));
+            }
+            this.Title = "Payment";
+            Master.AddToRoot("User Account", "/Users/Default.aspx");
+            Master.AddToRoot("Payment", "");
+        }
+
+        public Users Master
+        {
+            get { return (Users)base.Master; }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="DestinationsWebService.asmx.cs" Class="CyvoRio.WebServices.DestinationsWebService" %>
