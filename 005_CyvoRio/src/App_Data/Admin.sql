@@ -833,10 +833,11 @@ BEGIN
   WHERE p.ProductID = ProductID;
 END$$
 
+-- ReductionType comes in as "is a percentage" and is stored as ShowReductionType reads it (0 = percentage).
 DROP PROCEDURE IF EXISTS AddStockWholeSale$$
 CREATE PROCEDURE AddStockWholeSale(ProductID INT, Quantity INT, Reduction DECIMAL(19,4), ReductionType TINYINT(1))
 BEGIN
-  INSERT INTO ProductsWholesale (ProductID, Quantity, Reduction, ReductionType) VALUES (ProductID, Quantity, Reduction, ReductionType);
+  INSERT INTO ProductsWholesale (ProductID, Quantity, Reduction, ReductionType) VALUES (ProductID, Quantity, Reduction, NOT ReductionType);
 END$$
 
 DROP PROCEDURE IF EXISTS AddProductInTop$$

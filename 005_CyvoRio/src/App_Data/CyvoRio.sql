@@ -267,7 +267,7 @@ CREATE TABLE IF NOT EXISTS StacksCombinations (
   PRIMARY KEY (ProductID, StackID, VariantID)
 );
 
--- ReductionType 1 = percentage.
+-- ReductionType 1 = absolute amount, 0 = percentage.
 CREATE TABLE IF NOT EXISTS ProductsWholesale (
   WholesaleID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   ProductID INT NOT NULL,
@@ -820,6 +820,18 @@ INSERT IGNORE INTO Templates (TemplateCode, TemplateName, TemplateDesc, Template
 VALUES ('newsletter', 'Newsletter', 'Frame of every newsletter e-mail',
   '<html><body><p>ViewNewsletterLink</p>NewsletterConntent<p><a href="RemoveFromNewsletterLink">Unsubscribe</a></p></body></html>',
   'ViewNewsletterLink|NewsletterConntent|RemoveFromNewsletterLink');
+
+-- Customer letters; the TemplateName is the subject.
+INSERT IGNORE INTO Templates (TemplateCode, TemplateName, TemplateDesc, TemplateContent, TemplateVariables) VALUES
+  ('welcome', 'Welcome', 'Letter to a new customer',
+   '<html><body><p>Dear UserFullName,</p><p>Welcome to our shop. You can log in at <a href="LoginLink">LoginLink</a>.</p></body></html>',
+   'UserFullName|LoginLink'),
+  ('activation', 'Account activation', 'Letter with the link that activates a customer account',
+   '<html><body><p>Dear UserFullName,</p><p>Please activate your account: <a href="ActivationLink">ActivationLink</a></p></body></html>',
+   'UserFullName|ActivationLink'),
+  ('passwordreset', 'Password reset', 'Letter with the link where a customer sets a new password',
+   '<html><body><p>Dear UserFullName,</p><p>Set a new password here: <a href="PasswordResetLink">PasswordResetLink</a></p></body></html>',
+   'UserFullName|PasswordResetLink');
 
 INSERT INTO Pages (PageURL, PageTitle, Description, Content, IsPermanent)
 SELECT 'contact', 'Contact', 'Contact us', '<p>Send us a message with the form below.</p>', 1

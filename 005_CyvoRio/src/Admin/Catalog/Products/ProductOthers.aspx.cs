@@ -150,7 +150,7 @@ namespace CyvoRio.Admin.Catalog.Products
             // The download keeps the name without the ".upload" suffix.
             Response.AppendHeader("Content-Disposition", "attachment; filename=" + origFilename);
 
-            Response.WriteFile(path);
+            Response.WriteFile(Path.GetFullPath(path));
             Response.Flush();
         }
 

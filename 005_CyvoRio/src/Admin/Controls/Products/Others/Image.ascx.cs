@@ -32,7 +32,7 @@ namespace CyvoRio.Admin.Controls.Products.Others
         protected void Page_Load(object sender, EventArgs e)
         {
             //check if control has been rendered
-            if (IsPostBack)
+            if (IsPostBack && imageID == 0)
             {
                 //populate varaibles with saved values in case controlis restored from markup
                 if (ImageIDhf.Value.Length > 0)
