@@ -13,6 +13,7 @@ namespace CyvoRio.Tests
     /// <summary>
     /// Newsletter groups, subscribers, newsletters, their public pages and the NewsletterSender program
     /// </summary>
+    [Collection("Smtp")]
     public class NewsletterTests
     {
         private const string Pages = "/Admin/Newsletter/";

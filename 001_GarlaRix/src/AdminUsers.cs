@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SqlClient;
+using System.Net.Mail;
 
 using System.Web;
 using System.Web.Security;
@@ -780,28 +781,78 @@ namespace GarlaRix {
 		}
 
 		/// <summary>
-		/// Stub that sends nothing and ignores userid. It always returns true, so a true result
-		/// says nothing about delivery.
+		/// Mails the user the "activation" template, whose ActivationLink opens the page that makes
+		/// the account active.
 		/// </summary>
 		public static bool SendActivationLetter( int userid )
 		{
-			return true;
+			return SendLetter( userid, "activation", "ActivationLink", "/Tools/Activate.aspx?Key=" + GetLetterKey( userid, "activation" ) );
 		}
 
 		/// <summary>
-		/// Stub like SendActivationLetter. It always returns true and sends nothing.
+		/// Mails the user the "welcome" template, whose LoginLink opens the login page.
 		/// </summary>
 		public static bool SendWelcomeLetter( int userid )
 		{
+			return SendLetter( userid, "welcome", "LoginLink", "/Users/Login.aspx" );
+		}
+
+		/// <summary>
+		/// Mails the user the "passwordreset" template, whose PasswordResetLink opens the page where
+		/// a new password is set.
+		/// </summary>
+		public static bool SendPasswordReset( int userid )
+		{
+			return SendLetter( userid, "passwordreset", "PasswordResetLink", "/Tools/ResetPassword.aspx?Key=" + GetLetterKey( userid, "passwordreset" ) );
+		}
+
+		/// <summary>
+		/// Sends the template as an HTML mail through the SMTP settings, with UserFullName and the
+		/// link variable (the site URL followed by page) replaced.
+		/// </summary>
+		private static bool SendLetter( int userid, string templateCode, string linkVariable, string page )
+		{
+			DataRow user = GetUserData( userid ).Rows[0];
+			DataRow template = AdminTemplates.GetTemplate( templateCode );
+
+			MailMessage message = new MailMessage( Configuration.GetKey( "NewsletterEmail" ), user["Email"].ToString() );
+			message.Subject = template["TemplateName"].ToString();
+			message.Body = template["TemplateContent"].ToString().Replace( "UserFullName", HttpUtility.HtmlEncode( user["FullName"].ToString() ) )
+				.Replace( linkVariable, Configuration.GetKey( "SiteUrl" ) + page );
+			message.IsBodyHtml = true;
+
+			SmtpClient client = new SmtpClient( Configuration.GetKey( "SMTPServer" ), Configuration.GetKeyInt( "SMTPPort" ) );
+			client.UseDefaultCredentials = false;
+			client.Send( message );
 			return true;
 		}
 
 		/// <summary>
-		/// Stub that always returns true. No password is reset and nothing is sent.
+		/// A key for a letter link that holds the user ID and the template code, valid for two days.
 		/// </summary>
-		public static bool SendPasswordReset( int userid )
+		private static string GetLetterKey( int userid, string templateCode )
 		{
-			return true;
+			return HttpUtility.UrlEncode( FormsAuthentication.Encrypt( new FormsAuthenticationTicket( 1, userid.ToString(), DateTime.Now, DateTime.Now.AddDays( 2 ), false, templateCode ) ) );
+		}
+
+		/// <summary>
+		/// The user ID held by a letter key of the template, or 0 when the key is not one, is of
+		/// another template or has expired.
+		/// </summary>
+		public static int GetLetterUserID( string key, string templateCode )
+		{
+			FormsAuthenticationTicket ticket;
+			try
+			{
+				ticket = FormsAuthentication.Decrypt( key );
+			}
+			catch( Exception )
+			{
+				return 0;
+			}
+			if( ticket == null || ticket.Expired || ticket.UserData != templateCode )
+				return 0;
+			return int.Parse( ticket.Name );
 		}
 
 		/// <summary>

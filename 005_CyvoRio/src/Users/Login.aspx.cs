@@ -61,6 +61,7 @@ namespace CyvoRio.Users
                 }
                 else { 
                     ASPMassFrontend.Users.UpdateUserValidity(userid, false);
+                    GarlaRix.AdminUsers.SendActivationLetter(userid);
                     Master.AddMessage("Username has been added but must be validated first.");
                 }
 

@@ -294,6 +294,8 @@ namespace CyvoRio.Admin.Orders
         protected void ProductsGrid_SelectedIndexChanged(object sender, EventArgs e)
         {
             int id = 0;
+            // A selection rebinds the grid as well, so the command is built again.
+            SetDataSource();
             if (ProductsGrid.SelectedIndex > -1)
             {
                 // A key that fails to parse leaves id at 0, which the next check skips.

@@ -95,6 +95,14 @@ namespace CyvoRio.Admin.Orders
             //Order alredy done
             if (decimal.TryParse(orderDetails["FinalPrice"].ToString(), out finalPrice) && finalPrice > 0)
             {
+                // On a postback of an order whose totals are already stored, neither the shipping
+                // list nor the product rows are rebuilt. CalculateTaxes adds to the totals, so it
+                // runs before the stored totals are read.
+                if(!IsPostBack)
+                {
+                    SetShippingMethods();
+                    CalculateTaxes();
+                }
                 decimal.TryParse(orderDetails["BaseTotal"].ToString(), out baseTotal);
                 decimal.TryParse(orderDetails["DiscountTotal"].ToString(), out discountTotal);
                 decimal.TryParse(orderDetails["TaxesTotal"].ToString(), out taxesTotal);
@@ -106,15 +114,6 @@ namespace CyvoRio.Admin.Orders
                 decimal.TryParse(orderDetails["ShippingTotal"].ToString(), out shippingTotal);
               
                 decimal.TryParse(orderDetails["OveralTaxes"].ToString(), out overalTax);
-                // On a postback of an order whose totals are already stored, neither the shipping
-                // list nor the product rows are rebuilt. CalculateTaxes also adds to the totals
-                // just read from the order, so running it on this path changes them.
-                if(!IsPostBack)
-                {
-                    SetShippingMethods();
-                    CalculateTaxes();
-                }
-               
             }
             else
             {

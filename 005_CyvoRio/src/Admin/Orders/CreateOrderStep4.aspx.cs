@@ -159,7 +159,7 @@ namespace CyvoRio.Admin.Orders {
 
 		protected void ProceedToPaymentbtn_Click(object sender, EventArgs e) {
 			//goto payment
-			Response.Redirect("CreateOrderStep5.aspx", true);
+			Response.Redirect("CreateOrderStep5.aspx?OrderID=" + orderID.ToString(), true);
 		}
 	}
 }

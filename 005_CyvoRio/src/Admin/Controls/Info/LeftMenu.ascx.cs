@@ -33,7 +33,7 @@ namespace CyvoRio.Admin.Controls.Info
             { "Orders", "New Orders", "~/Admin/Orders/NewOrders.aspx" },
             { "Orders", "Create Order", "~/Admin/Orders/CreateOrderStep1.aspx" },
             { "Orders", "Orders Statuses", "~/Admin/Orders/OrdersStatuses.aspx" },
-            { "Orders", "Incomplete Orders", "" },
+            { "Orders", "Incomplete Orders", "~/Admin/Orders/IncompleteOrders.aspx" },
             { "Users", "Users", "~/Admin/Users/Users.aspx" },
             { "Users", "User Fields", "~/Admin/Users/Fields.aspx" },
             { "Newsletter", "Newsletter", "~/Admin/Newsletter/Newsletters.aspx" },
