@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.Caching;
 using System.Web.SessionState;
 using DBauer.Web.UI.WebControls;
+using ASPMassFrontend;
 
 namespace CyvoRio
 {
@@ -29,6 +30,25 @@ namespace CyvoRio
         protected void Application_BeginRequest(object sender, EventArgs e)
         {
             // Code that runs at the beginning of every request
+            // Friendly URLs of pages that are not files: /{URL}.aspx, /{CategoryURL}/{ProductURL}.aspx
+            // and /{URL}/{page}[/{Sort}].aspx go to the page of the URL's type.
+            if (!Request.Path.EndsWith(".aspx") || System.IO.File.Exists(Request.PhysicalPath))
+                return;
+            string[] parts = Request.Path.Substring(1, Request.Path.Length - 6).Split('/');
+            URL.URLType type;
+            int id = URL.GetURL(parts[0], out type), pageID;
+            string query = "&URL=" + parts[0];
+            if (parts.Length > 1 && int.TryParse(parts[1], out pageID))
+                query += "&PageID=" + pageID + (parts.Length > 2 ? "&Sort=" + parts[2] : "");
+            else if (parts.Length > 1)
+            {
+                query = "&CategoryID=" + id;
+                id = URL.GetURL(parts[1], out type);
+            }
+            // The pages in URLType order: Category, Manufacturer, Product.
+            string[] pages = { "~/Categories/Category.aspx?CategoryID=", "~/Manufacturers/Manufacturer.aspx?ManufacturerID=", "~/Products/Product.aspx?ProductID=" };
+            if (type != URL.URLType.Unknown)
+                Context.RewritePath(pages[(int)type] + id + query, false);
         }
 
         protected void Application_AuthenticateRequest(object sender, EventArgs e)

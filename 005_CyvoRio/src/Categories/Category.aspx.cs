@@ -42,12 +42,12 @@ namespace CyvoRio.Categories
             {
                 if (!Int32.TryParse(Request.QueryString["CategoryID"], out _categoryID))
                 {
-                    Response.Redirect("/Errors/Erros.aspx");
+                    Response.Redirect("/Errors/Error.aspx");
                 }
             }
             else
             {
-                Response.Redirect("/Errors/Erros.aspx");
+                Response.Redirect("/Errors/Error.aspx");
             }
 
 

@@ -19,10 +19,10 @@ namespace CyvoRio.Manufacturers {
         protected void Page_Load(object sender, EventArgs e) {
 			if (!String.IsNullOrEmpty(Request.QueryString["ManufacturerID"])) {
 				if ( !int.TryParse(Request.QueryString["ManufacturerID"], out _manufacturerID )) {
-					Response.Redirect("/Errors/Erros.aspx");
+					Response.Redirect("/Errors/Error.aspx");
 				}
 			} else {
-				Response.Redirect("/Errors/Erros.aspx");
+				Response.Redirect("/Errors/Error.aspx");
 			}
 
 			if (!String.IsNullOrEmpty(Request.QueryString["PageID"])) {

@@ -240,6 +240,8 @@ namespace CyvoRio.Products
                 {
                     control = (CyvoRio.Controls.Categories.Product)this.Page.LoadControl("~/Controls/Categories/Product.ascx");
                     control.ProductID = productID;
+                    control.CategoryID = _categoryID;
+                    control.CategoryURL = _categoryURL;
                     control.ProductDetails = row;
                     control.ProductSpecifications = productSpecs.Select("ProductID=" + productID.ToString());
                     control.ProductVariants = productVariants.Select("ProductID=" + productID.ToString());

@@ -43,8 +43,8 @@ namespace CyvoRio.Controls.Manufacturers
                     ProductPlaceHolder.Controls.Add(theProduct);
                 }
             }
-            // PageID=1 opens the full listing.
-            AllProductsa.HRef = String.Format("/Manufacturers/Manufacturer.aspx?ManufacturerID={0}&PageID=1", manufacturerID);
+            // /{ManufacturerURL}/1.aspx opens the full listing, which builds its links on that URL.
+            AllProductsa.HRef = String.Format("/{0}/1.aspx", ASPMassFrontend.Manufacturers.GetManufacturer(manufacturerID)["ManufacturerURL"]);
         }
     }
 }

@@ -149,8 +149,9 @@ namespace CyvoRio.Controls.Product
                 // The header must be set before WriteFile, since headers cannot change after the
                 // body starts to flush.
                 Response.AppendHeader("Content-Disposition", "attachment; filename=" + productFile);
-                Response.WriteFile(path);
+                Response.WriteFile(System.IO.Path.GetFullPath(path));
                 Response.Flush();
+                Response.End();
             }
         }
     }

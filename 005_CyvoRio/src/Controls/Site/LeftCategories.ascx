@@ -1,2 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="LeftCategories.ascx.cs" Inherits="CyvoRio.Controls.Site.LeftCategories" %>
-<asp:PlaceHolder ID="CategoriesPlaceHolder" runat="server" />
+<table><asp:PlaceHolder ID="CategoriesPlaceHolder" runat="server" /></table>
