@@ -18,10 +18,11 @@ start() {
   database
   mkdir -p .run "$site"/Files/images/{products,categories,manufacturers}/temp "$site"/Files/files/products
   pkill -f 'fastcgi-mono-server4.*tcp:127.0.0.1:9000' || true
-  [ -f .run/nginx.pid ] && kill "$(cat .run/nginx.pid)" 2>/dev/null || true
+  pkill -f 'nginx.*deploy/nginx.conf' || true
+  while ss -ltn | grep -qE '127.0.0.1:(8080|9000) '; do sleep 1; done
   (cd "$site" && nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$top/.run/fastcgi.log" 2>&1 &)
   nohup nginx -p "$top/" -c deploy/nginx.conf > .run/nginx.log 2>&1 &
-  for i in $(seq 60); do curl -s -o /dev/null http://127.0.0.1:8080/Default.aspx && break; sleep 1; done
+  for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/Admin/Login.aspx && break; sleep 1; done
   echo "The site is served at http://127.0.0.1:8080/"
 }
 
