@@ -20,8 +20,8 @@ start() {
   pkill -f 'fastcgi-mono-server4.*tcp:127.0.0.1:9000' || true
   pkill -f 'nginx.*deploy/nginx.conf' || true
   while ss -ltn | grep -qE '127.0.0.1:(8080|9000) '; do sleep 1; done
-  (cd "$site" && nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$top/.run/fastcgi.log" 2>&1 &)
-  nohup nginx -p "$top/" -c deploy/nginx.conf > .run/nginx.log 2>&1 &
+  (cd "$site" && exec nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$top/.run/fastcgi.log" 2>&1 < /dev/null) &
+  nohup nginx -p "$top/" -c deploy/nginx.conf > .run/nginx.log 2>&1 < /dev/null &
   for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/Admin/Login.aspx && break; sleep 1; done
   echo "The site is served at http://127.0.0.1:8080/"
 }

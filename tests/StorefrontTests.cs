@@ -359,7 +359,7 @@ namespace CyvoRio.Tests
             var site = new Site();
             string html = site.Get("/Top/Top.aspx");
             Assert.Contains($"href=\"/{name}.aspx\"", html);
-            Assert.InRange(Regex.Matches(html, "class=\"product\"").Count, 1, 10);
+            Assert.InRange(Regex.Matches(html, "ProductTitlea\"").Count, 1, 10);
             Assert.DoesNotContain("?PageID=2", html);
             Assert.Contains("<span class=\"Span\">Top Products</span>", html);
 

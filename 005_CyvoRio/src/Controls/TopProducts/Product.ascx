@@ -1,8 +1,9 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Product.ascx.cs" Inherits="CyvoRio.Controls.TopProducts.Product" %>
-<div class="product">
+<div>
 <img id="ProductImageimg" runat="server" alt="" />
 <a id="ProductTitlea" runat="server"></a>
 <asp:Label ID="Pricelbl" runat="server" />
-<div id="SpecsPlaceholder" runat="server"></div>
+<asp:Label ID="Stocklbl" runat="server" />
 <div id="VariantsPlaceHolder" runat="server"></div>
+<div id="SpecsPlaceholder" runat="server"></div>
 </div>
