@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace CyvoRio.Tests
@@ -107,23 +104,6 @@ namespace CyvoRio.Tests
             site.Post(Fields("__EVENTTARGET", F + "NextSteplkb"));
             Assert.EndsWith("/CreateOrderStep3.aspx", site.Location.AbsolutePath);
             return order;
-        }
-
-        /// <summary>Runs the action while a local SMTP server listens and returns the messages it received</summary>
-        private static string[] Mails(Action action)
-        {
-            var smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:2525") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var output = smtp.StandardOutput.ReadToEndAsync();
-            try
-            {
-                for (int i = 0; i < 50; i++) try { new TcpClient("127.0.0.1", 2525).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
-                action();
-            }
-            finally
-            {
-                smtp.Kill();
-            }
-            return output.Result.Split(new[] { "MESSAGE FOLLOWS" }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         [Fact]
@@ -297,7 +277,7 @@ namespace CyvoRio.Tests
             string user = AddCustomer(site, email);
             site.Get("/Admin/Users/UserAction.aspx?UserID=" + user);
             Assert.Contains("Resend activation link", site.Html);
-            string[] mails = Array.FindAll(Mails(() =>
+            string[] mails = Array.FindAll(Site.Mails(() =>
             {
                 site.Post(Fields("__EVENTTARGET", F + "ResendWelcomeLetterlb"));
                 site.Post(Fields("__EVENTTARGET", F + "ActivateUserActionlkb"));
@@ -314,7 +294,7 @@ namespace CyvoRio.Tests
             Assert.Equal("1", Site.Scalar("SELECT COUNT(*) FROM Users WHERE UserID = @p0 AND Active = 1", user));
 
             site.Get("/Admin/Users/UserAction.aspx?UserID=" + user);
-            string reset = Array.Find(Mails(() => site.Post(Fields("__EVENTTARGET", F + "PasswordResetlkb"))), m => m.Contains("To: " + email));
+            string reset = Array.Find(Site.Mails(() => site.Post(Fields("__EVENTTARGET", F + "PasswordResetlkb"))), m => m.Contains("To: " + email));
             Assert.Contains("Subject: Password reset", reset);
             visitor.Get(activate.Replace("Activate", "ResetPassword"));
             visitor.Post(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$Passwordtb", "new" + u }, { "ctl00$ContentPlaceHolder1$Savebtn", "Save" } });

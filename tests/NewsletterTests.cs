@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace CyvoRio.Tests
@@ -63,21 +61,13 @@ namespace CyvoRio.Tests
         /// <summary>Runs NewsletterSender against a local SMTP server and returns the messages that arrived</summary>
         private static string[] Send()
         {
-            var smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:2525") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var output = smtp.StandardOutput.ReadToEndAsync();
-            try
+            return Site.Mails(() =>
             {
-                for (int i = 0; i < 50; i++) try { new TcpClient("127.0.0.1", 2525).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
                 string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_NewsletterSender/bin/Debug/net48/NewsletterSender.exe");
                 var sender = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false });
                 sender.WaitForExit();
                 Assert.Equal(0, sender.ExitCode);
-            }
-            finally
-            {
-                smtp.Kill();
-            }
-            return output.Result.Split(new[] { "MESSAGE FOLLOWS" }, StringSplitOptions.None);
+            });
         }
 
         [Fact]

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading;
 using MySqlConnector;
 
 namespace CyvoRio.Tests
@@ -91,6 +94,23 @@ namespace CyvoRio.Tests
         {
             Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
             return m.Success ? m.Groups[1].Value : null;
+        }
+
+        /// <summary>Runs the action while a local SMTP server listens on 127.0.0.1:2525 and returns the messages it received</summary>
+        public static string[] Mails(Action action)
+        {
+            var smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:2525") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            var output = smtp.StandardOutput.ReadToEndAsync();
+            try
+            {
+                for (int i = 0; i < 50; i++) try { new TcpClient("127.0.0.1", 2525).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
+                action();
+            }
+            finally
+            {
+                smtp.Kill();
+            }
+            return output.Result.Split(new[] { "MESSAGE FOLLOWS" }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>The first value of a query on the site's database</summary>
