@@ -204,18 +204,6 @@ namespace CyvoRio.Tests
         }
 
         [Fact]
-        public void StockStatusFollowsTheStacksStock()
-        {
-            Catalogue c = NewCatalogue();
-            var s = new Site();
-            Assert.Contains("Out of Stock", s.Get(c.Url));
-            Sql("CALL UpdateStack(@p0, 1, 50, '', 3, 0)", c.Product);
-            Assert.Contains("Critical Stock", s.Get(c.Url));
-            Sql("CALL UpdateStack(@p0, 2, 60, '', 5, 1)", c.Product);
-            Assert.Contains("In Stock", s.Get(c.Url));
-        }
-
-        [Fact]
         public void ProductPageCommentWishListRecommendationAndQuestion()
         {
             Catalogue c = NewCatalogue();

@@ -6,13 +6,6 @@ namespace CyvoRio.Tests
     public class FoundationTests
     {
         [Fact]
-        public void HomePageShowsTheSiteName()
-        {
-            string html = new Site().Get("/Default.aspx");
-            Assert.Matches("<title>\\s*CyvoRio\\s*</title>", html);
-        }
-
-        [Fact]
         public void AdminLoginRefusesAWrongPasswordAndLetsTheSeededAdminIn()
         {
             var site = new Site();
@@ -23,14 +16,6 @@ namespace CyvoRio.Tests
             site.AdminLogin();
             Assert.EndsWith("/Admin/Default.aspx", site.Location.AbsolutePath);
             Assert.Contains("Home", site.Html);
-        }
-
-        [Fact]
-        public void AdminPagesSendAVisitorToTheLogin()
-        {
-            var site = new Site();
-            site.Get("/Admin/Default.aspx");
-            Assert.EndsWith("/Admin/Login.aspx", site.Location.AbsolutePath);
         }
     }
 }

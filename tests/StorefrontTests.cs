@@ -68,6 +68,7 @@ namespace CyvoRio.Tests
             Site.Scalar("CALL UpdateCategoryContent(0, @p0, 'Bottom')", "<p>Bottom " + id + "</p>");
 
             string html = new Site().Get("/Default.aspx");
+            Assert.Matches("<title>\\s*CyvoRio\\s*</title>", html);
             Assert.Contains("<p>Bottom " + id + "</p>", html);
             Assert.Contains($"<a href=\"/c{id}.aspx\">c{id}</a>", html);
             Assert.Contains($"<a href=\"c{id}/{name}.aspx\">1. {name}</a>", html);
