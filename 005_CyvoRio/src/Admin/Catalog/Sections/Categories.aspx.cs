@@ -108,7 +108,7 @@ public partial class Categories : System.Web.UI.Page {
 			ViewProducts.NavigateUrl = ViewProducts.ResolveClientUrl( "../Products/Products.aspx?CategoryID=" + categoryID.ToString() );
 			EditCategory.NavigateUrl = ViewProducts.ResolveClientUrl( "Category.aspx?CategoryID=" + categoryID.ToString() );
 			EditSpecifications.NavigateUrl = ViewProducts.ResolveClientUrl( "Specifications.aspx?CategoryID=" + categoryID.ToString() );
-			RearangeCategories.NavigateUrl = ViewProducts.ResolveClientUrl( "../../Tools/Reorder.aspx?CategoryID=" + categoryID.ToString() );
+			RearangeCategories.NavigateUrl = ViewProducts.ResolveClientUrl( "../../Tools/Reorder.aspx?What=Categories&CategoryID=" + categoryID.ToString() );
 		} else {
 			SelectedCategoryName.Text = "";
 			ViewProducts.NavigateUrl = "";
