@@ -132,7 +132,7 @@ namespace CyvoRio.Tests
             string id = AddProduct(site, name, name);
             AddCategory(name + "b");
 
-            site.Get(Pages + "Product.aspx?ProductID=" + id);
+            Assert.Contains("ProductImages.aspx?ProductID=" + id + "\"", site.Get(Pages + "Product.aspx?ProductID=" + id));
             site.Post(new Dictionary<string, string> { { TreeBox(site, name + "b"), "on" }, { F + "UpdateCategories", "Update categories" } });
             site.Post(new Dictionary<string, string> { { F + "ProductName", "N" + name }, { F + "BasePrice", "20" }, { F + "Button1", "Update" } });
             Assert.Equal("N" + name + " 20.0000", Site.Scalar("SELECT CONCAT(ProductName, ' ', ProductPrice) FROM Product WHERE ProductID = @p0", id));

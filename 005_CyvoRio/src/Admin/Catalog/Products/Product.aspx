@@ -1,6 +1,11 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" CodeBehind="Product.aspx.cs" Inherits="CyvoRio.Admin.Catalog.Products.Product" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="AdminPlaceHolder" runat="server">
   <asp:ScriptManager ID="ScriptManager1" runat="server" />
+  <p><% string id = Request.QueryString["ProductID"]; %>
+    <a href="ProductImages.aspx?ProductID=<%= id %>">Images</a> | <a href="ProductOthers.aspx?ProductID=<%= id %>">Other details</a> |
+    <a href="ProductSHP.aspx?ProductID=<%= id %>">Shipping, taxes, discount</a> | <a href="ProductSpecifications.aspx?ProductID=<%= id %>">Specifications</a> |
+    <a href="ProductVariants.aspx?ProductID=<%= id %>">Variants and options</a> | <a href="RelatedProducts.aspx?ProductID=<%= id %>">Related products</a> |
+    <a href="../Stock/ProductStock.aspx?ProductID=<%= id %>">Stock</a> | <a href="../Stock/Holes_Sales.aspx?ProductID=<%= id %>">Wholesale</a></p>
   <table>
     <tr><td>Name</td><td><asp:TextBox ID="ProductName" runat="server" /></td></tr>
     <tr><td>URL</td><td>
