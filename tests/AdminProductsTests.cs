@@ -170,6 +170,17 @@ namespace CyvoRio.Tests
         }
 
         [Fact]
+        public void TheStorefrontTileShowsTheUploadedThumbnail()
+        {
+            var site = new Site().AdminLogin();
+            string category = Unique(), categoryID = AddCategory(category), id = AddProduct(site, Unique(), category);
+            site.Get(Pages + "ProductImages.aspx?ProductID=" + id);
+            site.Post(new Dictionary<string, string> { { F + "UploadPrimarybtn", "Upload" } }, F + "FileUploadPrimary", "photo.png", Png);
+            string html = new Site().Get("/Categories/Category.aspx?PageID=1&CategoryID=" + categoryID);
+            Assert.True(Serves(Regex.Match(html, "src=\"([^\"]*thumb_80_60_" + id + "_1.png)\"").Groups[1].Value));
+        }
+
+        [Fact]
         public void ProductOthersSavesTheDetailsAndKeepsShowsAndDeletesTheDownloadableFile()
         {
             var site = new Site().AdminLogin();

@@ -73,6 +73,8 @@ namespace CyvoRio.Tests
             Assert.Contains($"<a href=\"/c{id}.aspx\">c{id}</a>", html);
             Assert.Contains($"<a href=\"c{id}/{name}.aspx\">1. {name}</a>", html);
             Assert.Contains($"<a href=\"/{name}.aspx\">{name}</a> 5.00", html);
+            foreach (string page in new[] { "/Users/Login.aspx", "/Users/Default.aspx", "/Orders/OrderStep1.aspx", "/Cms/Contact.aspx" })
+                Assert.Contains($"<a href=\"{page}\">", html);
         }
 
         [Fact]
@@ -292,6 +294,7 @@ namespace CyvoRio.Tests
             string box = Regex.Match(html, $"<input name=\"([^\"]*)\" type=\"checkbox\" /><a [^>]*>c{id}a</a>").Groups[1].Value;
             html = site.Post(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$SearchTermtb", "s" + id }, { box, "on" }, { "ctl00$ContentPlaceHolder1$Searchbtn", "Search" } });
             Assert.Equal(new[] { $"s{id}alpha" }, Titles(html));
+            Assert.Equal(new[] { $"s{id}alpha", $"s{id}beta" }, Titles(site.Get($"/Products/Search.aspx?String=s{id}")));
         }
 
         [Fact]

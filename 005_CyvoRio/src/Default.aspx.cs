@@ -86,7 +86,7 @@ namespace CyvoRio
         {
             if (imageName.Length > 0)
             {
-                return string.Format("/Files/Images/categories/{0}", imageName);
+                return string.Format("/Files/images/categories/{0}", imageName);
             }
             else
                 return "/Images/NoImage.jpeg";

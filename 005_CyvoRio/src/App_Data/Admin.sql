@@ -532,6 +532,7 @@ CREATE PROCEDURE AddNewProduct(ProductName VARCHAR(125), ProductURL VARCHAR(125)
   ProductIsHidden TINYINT(1), ProductIsReturnable TINYINT(1), ReturnableIn SMALLINT, Modified DATETIME, Created DATETIME)
 BEGIN
   DECLARE manufacturerID INT DEFAULT 0;
+  DECLARE newID INT;
   IF ProductManufacturer REGEXP '^[0-9]+$' THEN SET manufacturerID = ProductManufacturer; END IF;
   INSERT INTO Product (ProductName, ProductURL, ProductCode, ProductManufacturer, ProductPrice, ProductMinOrder, ProductComision,
     ProductListPrice, ProductDescription, ProductSmallDescription, HideNotInStock, TrackInventory, StockStatusAction,
@@ -539,7 +540,10 @@ BEGIN
   VALUES (ProductName, ProductURL, ProductCode, manufacturerID, ProductPrice, ProductMinOrder, ProductComision,
     ProductListPrice, ProductDescription, ProductSmallDescription, HideNotInStock, TrackInventory, StockStatusAction,
     ProductIsSpecial, ProductIsSpecialUntil, ProductIsAvailable, ProductIsHidden, ProductIsReturnable, ReturnableIn, Modified, Created);
-  SELECT LAST_INSERT_ID();
+  SET newID = LAST_INSERT_ID();
+  -- Stack 1 at the product's price, as the stock page makes it for a product without variants.
+  INSERT INTO ProductStacks (ProductID, StackID, Price, Code) VALUES (newID, 1, ProductPrice, '1');
+  SELECT newID;
 END$$
 
 DROP PROCEDURE IF EXISTS UpdateProduct$$

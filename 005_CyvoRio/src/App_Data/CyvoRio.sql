@@ -334,8 +334,11 @@ CREATE TABLE IF NOT EXISTS Searches (
   SearchTerm VARCHAR(255) NOT NULL DEFAULT '',
   SearchDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   ProductsCount INT NOT NULL DEFAULT 0,
+  CategoryList TEXT NULL,
   KEY (SearchTerm)
 );
+-- CategoryList: the categories a search was limited to, NULL for a plain search (added after the table).
+ALTER TABLE Searches ADD COLUMN IF NOT EXISTS CategoryList TEXT NULL;
 
 CREATE TABLE IF NOT EXISTS SearchResults (
   SearchID INT NOT NULL,

@@ -663,7 +663,7 @@ BEGIN
       UNION SELECT c.CategoryID FROM Categories c JOIN cats ON c.ParentID = cats.CategoryID)
     SELECT IFNULL(GROUP_CONCAT(cats.CategoryID), '') INTO CategoryList FROM cats;
   END IF;
-  INSERT INTO Searches (SearchTerm, SearchDate) VALUES (Term, NOW());
+  INSERT INTO Searches (SearchTerm, SearchDate, CategoryList) VALUES (Term, NOW(), CategoryList);
   SET newID = LAST_INSERT_ID();
   WHILE rest <> '' DO
     SET word = SUBSTRING_INDEX(rest, ' ', 1);
@@ -710,6 +710,7 @@ DROP PROCEDURE IF EXISTS GetExistingSearch$$
 CREATE PROCEDURE GetExistingSearch(SearchTerm VARCHAR(255), MinDate DATETIME)
 BEGIN
   SELECT s.SearchID FROM Searches s WHERE s.SearchTerm = SearchTerm AND s.SearchDate >= MinDate
+    AND s.CategoryList IS NULL
   ORDER BY s.SearchDate DESC, s.SearchID DESC LIMIT 1;
 END$$
 

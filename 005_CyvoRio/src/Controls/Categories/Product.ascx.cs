@@ -129,7 +129,7 @@ namespace CyvoRio.Controls.Categories
             {
                 // Uses the 80x60 thumbnail saved with a "thumb_80_60_" prefix in the product's
                 // directory, for example "thumb_80_60_shoe.jpg".
-                ProductImageimg.Src = string.Format("/Files/Images/Products/{0}/thumb_80_60_{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), _productImages["ProductImage"]);
+                ProductImageimg.Src = string.Format("/Files/images/products/{0}/thumb_80_60_{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), _productImages["ProductImage"]);
             }
             else
             {

@@ -87,7 +87,7 @@ namespace CyvoRio.Controls.Manufacturers {
         private void SetImage() {
             if (_productImages!=null && _productImages["ProductImage"].ToString().Length > 0) {
                 // Uses the 80x60 thumbnail from the product's directory.
-                ProductImageimg.Src = String.Format("/Files/Images/Products/{0}/thumb_80_60_{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), _productImages["ProductImage"]);
+                ProductImageimg.Src = String.Format("/Files/images/products/{0}/thumb_80_60_{1}", ASPMassFrontend.Tools.GetDirectotyID(_productID), _productImages["ProductImage"]);
             }
             else 
             {

@@ -128,7 +128,7 @@ namespace CyvoRio.Controls.Search
             // An empty ProductImage name counts as no image, the same as a null row.
             if (_productImages != null && _productImages["ProductImage"].ToString().Length > 0)
             {
-                ProductImageimg.Src = String.Format("/Files/Images/Products/{0}/thumb_80_60_{1}",
+                ProductImageimg.Src = String.Format("/Files/images/products/{0}/thumb_80_60_{1}",
                     ASPMassFrontend.Tools.GetDirectotyID(_productID), _productImages["ProductImage"]);
             }
             else
