@@ -6,6 +6,7 @@ set -e
 cd "$(dirname "$0")"
 top=$PWD
 site=$top/005_CyvoRio/src
+export MONO_IOMAP=all
 
 database() {
   service mariadb start >/dev/null 2>&1 || service mysql start >/dev/null

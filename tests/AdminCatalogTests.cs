@@ -196,6 +196,7 @@ namespace CyvoRio.Tests
             Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM Categories WHERE CategoryName = @p0", name));
             Post(site, "SectionsDD", section, "__EVENTTARGET", F + "SectionsDD");
             Assert.EndsWith("Categories.aspx?SectionID=" + section, site.Location.PathAndQuery);
+            Assert.Matches("<option selected=\"selected\" value=\"" + section + "\">", site.Html);
         }
 
         [Fact]
@@ -267,6 +268,29 @@ namespace CyvoRio.Tests
             Assert.Contains("<td>OLED</td>", site.Html);
             Assert.Equal("Diagonal,Touch,Panel IPS,OLED", Site.Scalar("SELECT CONCAT(GROUP_CONCAT(DISTINCT s.SpecName ORDER BY s.SpecID), ' ', GROUP_CONCAT(v.SpecValue ORDER BY v.SpecValueID)) "
                 + "FROM SpecificationsCategories c JOIN Specifications s ON s.SpecCatID = c.SpecCatID LEFT JOIN SpecificationsValues v ON v.SpecID = s.SpecID WHERE c.CategoryID = @p0", id));
+        }
+
+        [Fact]
+        public void DeletedSpecificationsAreGoneFromTheCategoryAndItsProduct()
+        {
+            var site = new Site().AdminLogin();
+            string name = Unique();
+            site.Get(Sections + "Categories.aspx?SectionID=" + AddSection(site, "S" + name));
+            string id = AddCategory(site, name);
+            string group = Site.Scalar("CALL AddSpecificationCategory(@p0, 'G')", id);
+            string product = Site.Scalar("INSERT INTO Product (ProductName) VALUES (@p0); SELECT LAST_INSERT_ID()", name);
+            for (int type = 1; type <= 3; type++)
+                Site.Scalar("CALL AddSpecification(@p0, @p1, @p2); INSERT INTO SpecificationsValues (SpecID, SpecValue) SELECT MAX(SpecID), @p1 FROM Specifications;"
+                    + " CALL UpdateProductSpecificationValueID(@p3, (SELECT MAX(SpecID) FROM Specifications), LAST_INSERT_ID())", group, "Spec" + type + name, type, product);
+            site.Get(Sections + "Specifications.aspx?CategoryID=" + id);
+            for (int type = 1; type <= 3; type++)
+            {
+                Assert.Contains("Spec" + type + name, site.Html);
+                Post(site, "__EVENTTARGET", F + "ctl00$ctl01$DeleteButton");
+                Assert.DoesNotContain("Spec" + type + name, site.Html);
+            }
+            Assert.Equal("0 0 0", Site.Scalar("SELECT CONCAT_WS(' ', (SELECT COUNT(*) FROM Specifications WHERE SpecCatID = @p0),"
+                + " (SELECT COUNT(*) FROM SpecificationsValues WHERE SpecValue LIKE CONCAT('Spec_', @p2)), (SELECT COUNT(*) FROM ProductsSpecifications WHERE ProductID = @p1))", group, product, name));
         }
 
         [Fact]

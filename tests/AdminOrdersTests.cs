@@ -53,7 +53,9 @@ namespace CyvoRio.Tests
                 taxes[i] = Site.Scalar("INSERT INTO Taxes (TaxName, DependsOn, Taxavailable) VALUES (@p0, 1, 1); SELECT LAST_INSERT_ID()", "Tax" + i + u);
                 Site.Scalar("INSERT INTO TaxesDestinations VALUES (@p0, @p1, @p2)", taxes[i], dest, formulas[i]);
             }
-            Site.Scalar("INSERT INTO OveralTaxes VALUES (@p0)", taxes[2]);
+            var admin = new Site().AdminLogin();
+            admin.Get("/Admin/Catalog/Taxes/Taxes.aspx");
+            admin.Post(Fields("OrderTaxDD", taxes[2], "AddOrderTax", "Add order tax"));
             string ship = Site.Scalar("INSERT INTO Shipping (ShippingName, DestinationID, ShippingAvailable) VALUES (@p0, @p1, 1); SELECT LAST_INSERT_ID()", "Ship" + u, dest);
             Site.Scalar("INSERT INTO ShippingMethodsWeights (ShippingID, AboveLimit, ShippingPrice) VALUES (@p0, 0, 10)", ship);
             Site.Scalar("INSERT INTO ShippingMethodsCosts (ShippingID, CostLimit, ShippingDiscount) VALUES (@p0, 100, 2)", ship);
@@ -144,6 +146,10 @@ namespace CyvoRio.Tests
             customer.Get("/Users/Login.aspx");
             customer.Post(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$LoginEmailtb", email }, { "ctl00$ContentPlaceHolder1$LoginPassword", "secret" + u }, { "ctl00$ContentPlaceHolder1$Loginbtn", "Login" } });
             Assert.Contains("<td>" + order + "</td>", customer.Get("/Users/Orders.aspx"));
+
+            site.Get("/Admin/Catalog/Taxes/Taxes.aspx");
+            site.Post(Link(site.Html, ">Tax2" + u + "<", "Delete"));
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM OveralTaxes o JOIN Taxes t ON t.TaxID = o.TaxID WHERE t.TaxName = @p0", "Tax2" + u));
         }
 
         [Fact]

@@ -190,7 +190,7 @@ namespace CyvoRio.Tests
             Assert.Equal("http://maker 1 manual.txt", Site.Scalar("SELECT CONCAT(ProductWebpage, ' ', EnableComments, ' ', ProductFile) FROM Product WHERE ProductID = @p0", id));
 
             site.Get(Pages + "ProductOthers.aspx?ProductID=" + id);
-            Assert.StartsWith("AB", site.Post(new Dictionary<string, string> { { "__EVENTTARGET", F + "ViewFilelb" } }));
+            Assert.Equal("AB", site.Post(new Dictionary<string, string> { { "__EVENTTARGET", F + "ViewFilelb" } }));
             site.Get(Pages + "ProductOthers.aspx?ProductID=" + id);
             site.Post(new Dictionary<string, string> { { "__EVENTTARGET", F + "DeleteProductFilelb" } });
             Assert.Equal("", Site.Scalar("SELECT ProductFile FROM Product WHERE ProductID = @p0", id));

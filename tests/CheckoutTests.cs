@@ -309,7 +309,9 @@ namespace CyvoRio.Tests
         {
             Catalogue c = NewCatalogue();
             string overalTax = NewTax(Sql("SELECT MAX(DestinationID) FROM DestinationsCountries WHERE CountryID = @p0", c.Country), "ST*0.05", true);
-            Sql("INSERT INTO OveralTaxes (TaxID) VALUES (@p0)", overalTax);
+            var admin = new Site().AdminLogin();
+            admin.Get("/Admin/Catalog/Taxes/Taxes.aspx");
+            Post(admin, "OrderTaxDD", overalTax, "AddOrderTax", "Add order tax");
             try
             {
                 string email, field = ContactField();

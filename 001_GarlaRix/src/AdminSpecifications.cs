@@ -167,6 +167,23 @@ namespace GarlaRix
 		}
 
 		/// <summary>
+		/// Deletes a specification with its values and the products' values of it.
+		/// </summary>
+		public static bool DeleteSpecification(int specID)
+		{
+			DbCommand comm = BaseDB.CreateCommand();
+			comm.CommandText = "DeleteSpecification";
+
+			DbParameter param = comm.CreateParameter();
+			param.ParameterName = "@SpecID";
+			param.Value = specID;
+			param.DbType = DbType.Int32;
+			comm.Parameters.Add(param);
+
+			return (BaseDB.ExecuteNonQuery(comm) != -1);
+		}
+
+		/// <summary>
 		/// The values a select specification offers (SpecValueID, SpecValue).
 		/// </summary>
 		public static DataTable GetSpecificationValues(int specID)

@@ -1063,6 +1063,15 @@ BEGIN
   UPDATE Specifications s SET s.SpecName = SpecName WHERE s.SpecID = SpecID;
 END$$
 
+-- A specification goes with its values and the products' values of it.
+DROP PROCEDURE IF EXISTS DeleteSpecification$$
+CREATE PROCEDURE DeleteSpecification(SpecID INT)
+BEGIN
+  DELETE ps FROM ProductsSpecifications ps WHERE ps.SpecID = SpecID;
+  DELETE sv FROM SpecificationsValues sv WHERE sv.SpecID = SpecID;
+  DELETE s FROM Specifications s WHERE s.SpecID = SpecID;
+END$$
+
 DROP PROCEDURE IF EXISTS GetProductSpecificationsByCatSpec$$
 CREATE PROCEDURE GetProductSpecificationsByCatSpec(SpecCatID INT, ProductID INT)
 BEGIN

@@ -152,6 +152,7 @@ namespace CyvoRio.Admin.Catalog.Products
 
             Response.WriteFile(Path.GetFullPath(path));
             Response.Flush();
+            Response.End();
         }
 
     }

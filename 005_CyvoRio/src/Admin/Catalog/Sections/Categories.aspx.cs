@@ -149,7 +149,8 @@ public partial class Categories : System.Web.UI.Page {
 
 	}
 	protected void SectionsDD_DataBound( object sender, EventArgs e ) {
-
+		// The list shows the section being viewed.
+		SectionsDD.SelectedIndex = SectionsDD.Items.IndexOf( SectionsDD.Items.FindByValue( sectionID.ToString() ) );
 	}
 }
 }

@@ -40,5 +40,13 @@ namespace CyvoRio.Admin.Catalog.Taxes
                 Response.Redirect("Tax.aspx?TaxID=" + newTaxID.ToString(), true);
             }
         }
+
+        /// <summary>
+        /// The tax chosen in OrderTaxDD is charged on the whole order (OrderTaxesDS's insert command).
+        /// </summary>
+        protected void AddOrderTax_Click(object sender, EventArgs e)
+        {
+            OrderTaxesDS.Insert();
+        }
     }
 }

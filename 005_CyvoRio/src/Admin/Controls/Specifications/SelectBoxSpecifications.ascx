@@ -3,7 +3,7 @@
   <asp:Label ID="SpecNameLabel" runat="server" />
   <asp:LinkButton ID="ValueButton" runat="server" Text="Values" OnClick="ValueButton_Click" />
   <asp:LinkButton ID="EditButton" runat="server" Text="Rename" OnClick="EditButton_Click" />
-  <asp:LinkButton ID="DeleteButton" runat="server" Text="Delete" />
+  <asp:LinkButton ID="DeleteButton" runat="server" Text="Delete" OnClick="DeleteButton_Click" />
   <asp:PlaceHolder ID="RanameSpecPanel" runat="server" Visible="false">
     <asp:TextBox ID="NewSpecName" runat="server" />
     <asp:LinkButton ID="UpdateButton" runat="server" Text="Update" OnClick="UpdateButton_Click" />

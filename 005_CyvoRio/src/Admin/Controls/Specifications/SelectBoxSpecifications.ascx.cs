@@ -92,6 +92,12 @@ namespace CyvoRio.Admin.Controls.Specifications
             ValuesDS.Insert();
             ValuesGrid.PageIndex = 0;
         }
+        //deletes the specification with its values; the page opens again without it
+        protected void DeleteButton_Click(object sender, EventArgs e)
+        {
+            if (AdminSpecifications.DeleteSpecification(specID))
+                Response.Redirect(Request.RawUrl);
+        }
         //shows editor panel for ture specification name
         protected void EditButton_Click(object sender, EventArgs e)
         {

@@ -44,6 +44,8 @@ namespace CyvoRio.Admin.Controls.Specifications
 
 		protected void DeleteButton_Click(object sender, EventArgs e)
 		{
+			// The page opens again, so the list is read anew without the specification.
+			if (AdminSpecifications.DeleteSpecification(specID)) Response.Redirect(Request.RawUrl);
 		}
 
 		protected void EditButton_Click(object sender, EventArgs e)
