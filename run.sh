@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # run.sh start       builds, starts MariaDB (creating what the database lacks), the site, and prints its URL
 # run.sh test        starts as above, then runs the tests
-# run.sh newsletter  sends the pending newsletters (NewsletterSender)
+# run.sh newsletter  sends the pending newsletters, replies and recommendations (NewsletterSender)
 set -e
 cd "$(dirname "$0")"
 top=$PWD

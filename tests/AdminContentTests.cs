@@ -9,6 +9,7 @@ namespace CyvoRio.Tests
     /// <summary>
     /// Admin access, administrators, tools, reorder, content pages, templates, requests, contacts and comments
     /// </summary>
+    [Collection("Smtp")]
     public class AdminContentTests
     {
         private const string Field = "ctl00$AdminPlaceHolder$";

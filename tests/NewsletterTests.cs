@@ -203,5 +203,36 @@ namespace CyvoRio.Tests
             visitor.Get("/Tools/ViewNewsletter.aspx?NewsletterID=" + u);
             Assert.EndsWith("/Default.aspx", visitor.Location.AbsolutePath);
         }
+
+        [Fact]
+        public void SenderMailsTheRepliesAndTheRecommendationOnce()
+        {
+            const string C = "ctl00$ContentPlaceHolder1$";
+            string category = Site.Scalar("CALL AddNewSection(@p0, @p0, '')", "s" + u);
+            Site.Scalar("CALL AddNewUrl(@p0, 1)", "p" + u);
+            string product = Site.Scalar("CALL AddNewProduct(@p0, @p0, '', '0', 9, 1, 0, 0, '', '', 0, 0, 0, 0, NOW(), 1, 0, 0, 0, NOW(), NOW())", "p" + u);
+            Site.Scalar("CALL UpdateUrlID(@p0, @p1); CALL AddProductToCategory(@p1, @p2)", "p" + u, product, category);
+            var visitor = new Site();
+            visitor.Get("/Products/Product.aspx?ProductID=" + product + "&CategoryID=" + category);
+            visitor.Post(new Dictionary<string, string> { { C + "RecomandYourName", "Ann" }, { C + "RecomandDestinationEmail", "f" + u + "@x.test" }, { C + "RecomandSubmit", "Send" } });
+            visitor.Post(new Dictionary<string, string> { { C + "AskMoreYourNametb", "Ann" }, { C + "AskMoreYourEmailtb", "q" + u + "@x.test" }, { C + "AskMoreQuestiontb", "Is it red?" }, { C + "AskMoreSubmit", "Send" } });
+            visitor.Get("/Cms/Contact.aspx");
+            visitor.Post(new Dictionary<string, string> { { C + "YourEmailtb", "c" + u + "@x.test" }, { C + "FullNametb", "Ann" }, { C + "Subjecttb", "Hours" }, { C + "Messagetb", "When?" }, { C + "Submitbtn", "Send" } });
+            var site = new Site().AdminLogin();
+            foreach (string[] kind in new[] { new[] { "Request", "ProductRequests", "q" }, new[] { "Contact", "SiteContacts", "c" } })
+            {
+                string id = Site.Scalar("SELECT " + kind[0] + "ID FROM " + kind[1] + " WHERE Email = @p0", kind[2] + u + "@x.test");
+                site.Get("/Admin/Catalog/Content/" + kind[0] + ".aspx?" + kind[0] + "ID=" + id);
+                site.Post(new Dictionary<string, string> { { Field + "Subjecttb", "Re" + kind[0] + u }, { Field + "Responsetb", "<p>Answer" + u + "</p>" }, { Field + "SendResponse", "Send response" } });
+            }
+
+            string[] mails = Send();
+            foreach (string[] kind in new[] { new[] { "Request", "q" }, new[] { "Contact", "c" } })
+                Assert.Single(mails, m => m.Contains("Subject: Re" + kind[0] + u + "'") && m.Contains("<p>Answer" + u + "</p>") && m.Contains("<" + kind[1] + u + "@x.test>"));
+            string recommendation = Assert.Single(mails, m => m.Contains("f" + u + "@x.test"));
+            Assert.Contains("Ann recommends you <a href=\"http://127.0.0.1:8080/p" + u + ".aspx\">p" + u + "</a>", recommendation);
+            Assert.Contains("You have already responded to this message.", site.Get("/Admin/Catalog/Content/Request.aspx?RequestID=" + Site.Scalar("SELECT RequestID FROM ProductRequests WHERE Email = @p0", "q" + u + "@x.test")));
+            Assert.DoesNotContain(Send(), m => m.Contains(u + "@x.test"));
+        }
     }
 }

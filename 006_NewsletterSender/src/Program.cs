@@ -15,6 +15,10 @@ namespace NewsletterSender
 
             Newsletter objN = new Newsletter();
             objN.SendNewsletter();
+
+            Replies objR = new Replies();
+            objR.SendReplies();
+            objR.SendRecommendations();
         }
 
         public static Process CheckRunning()

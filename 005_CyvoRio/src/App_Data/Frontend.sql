@@ -1389,4 +1389,39 @@ BEGIN
   WHERE q.NewsletterID = NewsletterID AND q.IsSent = 0 AND q.QueueID <= lastID;
 END$$
 
+-- ================================================================ replies and recommendations (NewsletterSender)
+
+-- The replies waiting to be mailed: Source 1 a product request, 2 a site contact, ID its row.
+DROP PROCEDURE IF EXISTS GetPendingReplies$$
+CREATE PROCEDURE GetPendingReplies()
+BEGIN
+  SELECT 1 AS Source, r.RequestID AS ID, r.Email, r.FullName, r.ResponseSubject, r.Request
+  FROM ProductRequests r WHERE r.ResponsePending = 1
+  UNION ALL
+  SELECT 2, c.ContactID, c.Email, c.FullName, c.ResponseSubject, c.Request
+  FROM SiteContacts c WHERE c.ResponsePending = 1;
+END$$
+
+DROP PROCEDURE IF EXISTS SetReplySent$$
+CREATE PROCEDURE SetReplySent(Source INT, ID INT)
+BEGIN
+  UPDATE ProductRequests r SET r.Responded = 1, r.ResponsePending = 0 WHERE Source = 1 AND r.RequestID = ID;
+  UPDATE SiteContacts c SET c.Responded = 1, c.ResponsePending = 0 WHERE Source = 2 AND c.ContactID = ID;
+END$$
+
+-- FullName recommends the product to Email.
+DROP PROCEDURE IF EXISTS GetPendingRecommendations$$
+CREATE PROCEDURE GetPendingRecommendations()
+BEGIN
+  SELECT rc.RecommendationID, rc.Email, rc.FullName, p.ProductName, p.ProductURL
+  FROM ProductRecommendations rc JOIN Product p ON p.ProductID = rc.ProductID
+  WHERE rc.Sent = 0;
+END$$
+
+DROP PROCEDURE IF EXISTS SetRecommendationSent$$
+CREATE PROCEDURE SetRecommendationSent(RecommendationID INT)
+BEGIN
+  UPDATE ProductRecommendations rc SET rc.Sent = 1 WHERE rc.RecommendationID = RecommendationID;
+END$$
+
 DELIMITER ;
