@@ -13,17 +13,28 @@ namespace NewsletterSender
     /// </summary>
     class Replies
     {
+        private SmtpClient client = new SmtpClient();
+        private MailMessage message = new MailMessage();
+
+        /// <summary>
+        /// The SMTP server and sender of the settings, as the newsletters are sent.
+        /// </summary>
+        public Replies()
+        {
+            client.Host = Configuration.GetKey("SMTPServer");
+            client.Port = Configuration.GetKeyInt("SMTPPort");
+            client.DeliveryMethod = SmtpDeliveryMethod.Network;
+            client.UseDefaultCredentials = false;
+            message.From = new MailAddress(Configuration.GetKey("NewsletterEmail"));
+            message.IsBodyHtml = true;
+        }
+
         /// <summary>
         /// Each pending reply goes to the request's or contact's e-mail with the reply's subject and
         /// text; only after it went is it marked Responded.
         /// </summary>
         public void SendReplies()
         {
-            SmtpClient client = CreateClient();
-            MailMessage message = new MailMessage();
-            message.From = new MailAddress(Configuration.GetKey("NewsletterEmail"));
-            message.IsBodyHtml = true;
-
             foreach (DataRow drReply in GetPendingReplies().Rows)
             {
                 message.To.Clear();
@@ -42,11 +53,6 @@ namespace NewsletterSender
         /// </summary>
         public void SendRecommendations()
         {
-            SmtpClient client = CreateClient();
-            MailMessage message = new MailMessage();
-            message.From = new MailAddress(Configuration.GetKey("NewsletterEmail"));
-            message.IsBodyHtml = true;
-
             foreach (DataRow drRec in GetPendingRecommendations().Rows)
             {
                 message.To.Clear();
@@ -57,19 +63,6 @@ namespace NewsletterSender
                 client.Send(message);
                 SetRecommendationSent(int.Parse(drRec["RecommendationID"].ToString()));
             }
-        }
-
-        /// <summary>
-        /// The SMTP server of the settings, as the newsletters are sent.
-        /// </summary>
-        private static SmtpClient CreateClient()
-        {
-            SmtpClient client = new SmtpClient();
-            client.Host = Configuration.GetKey("SMTPServer");
-            client.Port = Configuration.GetKeyInt("SMTPPort");
-            client.DeliveryMethod = SmtpDeliveryMethod.Network;
-            client.UseDefaultCredentials = false;
-            return client;
         }
 
         /// <summary>

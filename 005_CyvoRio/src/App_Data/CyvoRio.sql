@@ -334,10 +334,9 @@ CREATE TABLE IF NOT EXISTS Searches (
   SearchTerm VARCHAR(255) NOT NULL DEFAULT '',
   SearchDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   ProductsCount INT NOT NULL DEFAULT 0,
-  CategoryList TEXT NULL,
   KEY (SearchTerm)
 );
--- CategoryList: the categories a search was limited to, NULL for a plain search (added after the table).
+-- CategoryList: the categories a search was limited to, NULL for a plain search.
 ALTER TABLE Searches ADD COLUMN IF NOT EXISTS CategoryList TEXT NULL;
 
 CREATE TABLE IF NOT EXISTS SearchResults (
@@ -446,10 +445,9 @@ CREATE TABLE IF NOT EXISTS ProductRecommendations (
   FullName VARCHAR(255) NOT NULL DEFAULT '',
   Email VARCHAR(255) NOT NULL DEFAULT '',
   IP VARCHAR(50) NOT NULL DEFAULT '',
-  Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
-  Sent TINYINT(1) NOT NULL DEFAULT 0
+  Date DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
--- Sent: the sender mailed it (added after the table).
+-- Sent: the sender mailed it.
 ALTER TABLE ProductRecommendations ADD COLUMN IF NOT EXISTS Sent TINYINT(1) NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS SiteContacts (
