@@ -181,6 +181,17 @@ namespace CyvoRio.Tests
         }
 
         [Fact]
+        public void AProductFreshFromAddProductGoesIntoTheCartAtItsPrice()
+        {
+            var site = new Site().AdminLogin();
+            string category = Unique(), categoryID = AddCategory(category), id = AddProduct(site, Unique(), category);
+            var visitor = new Site();
+            visitor.Get("/Products/Product.aspx?ProductID=" + id + "&CategoryID=" + categoryID);
+            visitor.Post(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$Quantitytb", "1" }, { "ctl00$ContentPlaceHolder1$AddToCartbtn", "Add to cart" } });
+            Assert.Equal("1 12.5000", Site.Scalar("SELECT CONCAT(StackID, ' ', UnitPrice) FROM OrdersProducts WHERE ProductID = @p0", id));
+        }
+
+        [Fact]
         public void ProductOthersSavesTheDetailsAndKeepsShowsAndDeletesTheDownloadableFile()
         {
             var site = new Site().AdminLogin();

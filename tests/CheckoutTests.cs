@@ -190,19 +190,6 @@ namespace CyvoRio.Tests
         }
 
         [Fact]
-        public void AProductFreshFromAddProductGoesIntoTheCartAtItsPrice()
-        {
-            string product = Sql("CALL AddNewProduct(@p0, @p0, '', '0', 42, 1, 0, 0, '', '', 0, 0, 0, 0, NOW(), 1, 0, 0, 0, NOW(), NOW())", "plain-" + Unique());
-            string category = Sql("CALL AddNewSection(@p0, @p0, '')", "plain-" + Unique());
-            Sql("CALL AddProductToCategory(@p0, @p1)", product, category);
-            string email;
-            Site s = NewCustomer(out email);
-            s.Get("/Products/Product.aspx?ProductID=" + product + "&CategoryID=" + category);
-            Post(s, "Quantitytb", "1", "AddToCartbtn", "Add to cart");
-            Assert.Equal("1 42.0000", Sql("SELECT CONCAT(p.StackID, ' ', p.UnitPrice) FROM OrdersProducts p JOIN Orders o ON o.OrderID = p.OrderID JOIN Users u ON u.UserID = o.UserID WHERE u.Email = @p0", email));
-        }
-
-        [Fact]
         public void AddToCartDropsWhatTheProductDoesNotOffer()
         {
             Catalogue c = NewCatalogue();
