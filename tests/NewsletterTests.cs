@@ -70,6 +70,16 @@ namespace CyvoRio.Tests
             });
         }
 
+        /// <summary>The body of a mail as the SMTP server printed it, decoded by the transfer encoding and charset that the mail declares</summary>
+        private static string Body(string mail)
+        {
+            string raw = string.Join("\r\n", Regex.Matches(mail, "^b['\"](.*)['\"]$", RegexOptions.Multiline).Cast<Match>().Select(m => Regex.Unescape(m.Groups[1].Value)));
+            int end = raw.IndexOf("\r\n\r\n");
+            string headers = raw.Substring(0, end), body = raw.Substring(end + 4);
+            byte[] bytes = Regex.IsMatch(headers, "Content-Transfer-Encoding: base64", RegexOptions.IgnoreCase) ? Convert.FromBase64String(body) : body.Select(c => (byte)c).ToArray();
+            return System.Text.Encoding.GetEncoding(Regex.Match(headers, "charset=\"?([\\w-]+)").Groups[1].Value).GetString(bytes);
+        }
+
         [Fact]
         public void GroupIsAddedAndAnEmptyNameIsRefused()
         {
@@ -175,9 +185,10 @@ namespace CyvoRio.Tests
             Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM NewsletterQueue q JOIN Newsletters n ON n.NewsletterID = q.NewsletterID WHERE n.NewsletterName IN (@p0, @p1) AND q.IsSent = 1", "later" + u, "past" + u));
 
             string guid = Site.Scalar("SELECT NewslettedGUID FROM Newsletters WHERE NewsletterID = @p0", id);
-            Assert.Contains("<p>Text of now" + u + "</p>", mails[0]);
-            Assert.Contains("href=\"http://127.0.0.1:8080/Tools/RemoveNewsletter.aspx\"", mails[0]);
-            string view = Regex.Match(mails[0], "href=\"([^\"]*ViewNewsletter.aspx\\?NewsletterID=" + guid + ")\"").Groups[1].Value;
+            string body = Body(mails[0]);
+            Assert.Contains("<p>Text of now" + u + "</p>", body);
+            Assert.Contains("href=\"http://127.0.0.1:8080/Tools/RemoveNewsletter.aspx\"", body);
+            string view = Regex.Match(body, "href=\"([^\"]*ViewNewsletter.aspx\\?NewsletterID=" + guid + ")\"").Groups[1].Value;
             string page = new Site().Get(view);
             Assert.Contains("now" + u + "</span>", page);
             Assert.Contains("<p>Text of now" + u + "</p>", page);
@@ -228,11 +239,31 @@ namespace CyvoRio.Tests
 
             string[] mails = Send();
             foreach (string[] kind in new[] { new[] { "Request", "q" }, new[] { "Contact", "c" } })
-                Assert.Single(mails, m => m.Contains("Subject: Re" + kind[0] + u + "'") && m.Contains("<p>Answer" + u + "</p>") && m.Contains("<" + kind[1] + u + "@x.test>"));
+                Assert.Single(mails, m => m.Contains("Subject: Re" + kind[0] + u + "'") && m.Contains("<" + kind[1] + u + "@x.test>") && Body(m) == "<p>Answer" + u + "</p>");
             string recommendation = Assert.Single(mails, m => m.Contains("f" + u + "@x.test"));
-            Assert.Contains("Ann recommends you <a href=\"http://127.0.0.1:8080/p" + u + ".aspx\">p" + u + "</a>", recommendation);
+            Assert.Contains("Ann recommends you <a href=\"http://127.0.0.1:8080/p" + u + ".aspx\">p" + u + "</a>", Body(recommendation));
             Assert.Contains("You have already responded to this message.", site.Get("/Admin/Catalog/Content/Request.aspx?RequestID=" + Site.Scalar("SELECT RequestID FROM ProductRequests WHERE Email = @p0", "q" + u + "@x.test")));
             Assert.DoesNotContain(Send(), m => m.Contains(u + "@x.test"));
+        }
+
+        [Fact]
+        public void AnAccentedReplyAfterAPlainOneArrivesIntact()
+        {
+            var visitor = new Site();
+            var site = new Site().AdminLogin();
+            foreach (string[] reply in new[] { new[] { "a", "Plain" + u }, new[] { "b", "Grüße, Åse – shop team " + u } })
+            {
+                string email = reply[0] + u + "@x.test";
+                visitor.Get("/Cms/Contact.aspx");
+                visitor.Post(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$YourEmailtb", email }, { "ctl00$ContentPlaceHolder1$FullNametb", "Ann" },
+                    { "ctl00$ContentPlaceHolder1$Subjecttb", "Hours" }, { "ctl00$ContentPlaceHolder1$Messagetb", "When?" }, { "ctl00$ContentPlaceHolder1$Submitbtn", "Send" } });
+                site.Get("/Admin/Catalog/Content/Contact.aspx?ContactID=" + Site.Scalar("SELECT ContactID FROM SiteContacts WHERE Email = @p0", email));
+                site.Post(new Dictionary<string, string> { { Field + "Subjecttb", "Re" + u }, { Field + "Responsetb", reply[1] }, { Field + "SendResponse", "Send response" } });
+            }
+
+            string[] mails = Send();
+            Assert.Equal("Plain" + u, Body(Assert.Single(mails, m => m.Contains("<a" + u + "@x.test>"))));
+            Assert.Equal("Grüße, Åse – shop team " + u, Body(Assert.Single(mails, m => m.Contains("<b" + u + "@x.test>"))));
         }
     }
 }

@@ -39,6 +39,7 @@ namespace NewsletterSender
             MailMessage message = new MailMessage();
             message.From = new MailAddress(Configuration.GetKey("NewsletterEmail"));
             message.IsBodyHtml = true;
+            message.BodyEncoding = Encoding.UTF8;
 
             foreach (DataRow drNews in dtPendingNews.Rows)
             {

@@ -4,6 +4,7 @@ using System.Data.Common;
 using ASPMAssBase;
 using System.Net;
 using System.Net.Mail;
+using System.Text;
 
 namespace NewsletterSender
 {
@@ -27,6 +28,7 @@ namespace NewsletterSender
             client.UseDefaultCredentials = false;
             message.From = new MailAddress(Configuration.GetKey("NewsletterEmail"));
             message.IsBodyHtml = true;
+            message.BodyEncoding = Encoding.UTF8;
         }
 
         /// <summary>
