@@ -135,7 +135,7 @@ namespace CyvoRio.Tests
         }
 
         [Fact]
-        public void ReorderStoresTheListedOrderOfTheCategories()
+        public void ACategoryMovedUpOnReorderKeepsItsNewPlace()
         {
             var site = new Site().AdminLogin();
             var names = new[] { NewName(), NewName() };
@@ -144,9 +144,11 @@ namespace CyvoRio.Tests
                 site.Get("/Admin/Catalog/Sections/Sections.aspx");
                 site.Post(new Dictionary<string, string> { { Field + "SectionName", name }, { Field + "SectionURL", name }, { Field + "SectionDesc", "About " + name }, { Field + "Button1", "Add section" } });
             }
-            Assert.Equal("This feature does not work right now", site.Get("/Admin/Tools/Reorder.aspx"));
 
             site.Get("/Admin/Tools/Reorder.aspx?What=Categories");
+            string up = Regex.Match(site.Html, "name=\"([^\"]*\\$)IDhf\"[^>]*>" + names[1]).Groups[1].Value + "Up";
+            for (int i = 0; i < 100 && site.Html.IndexOf(names[1]) > site.Html.IndexOf(names[0]); i++)
+                site.Post(new Dictionary<string, string> { { up, "Up" } });
             var listed = Regex.Matches(site.Html, "name=\"ItemsReorderLIst\\$[^\"]*\\$IDhf\"[^>]*value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
             site.Post(new Dictionary<string, string> { { "UpdateItemsOrderbtn", "Update order" } });
             foreach (string name in names)
@@ -154,6 +156,8 @@ namespace CyvoRio.Tests
                 string id = Site.Scalar("SELECT CategoryID FROM Categories WHERE CategoryName = @p0", name);
                 Assert.Equal(listed.IndexOf(id).ToString(), Site.Scalar("SELECT CategoryOrder FROM Categories WHERE CategoryID = @p0", id));
             }
+            string home = new Site().Get("/Default.aspx");
+            Assert.InRange(home.IndexOf(names[1]), 0, home.IndexOf(names[0]));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -246,6 +247,50 @@ namespace CyvoRio.Tests
             site.Post(new Dictionary<string, string> { { F + "OtherFieldsdd", other }, { "__EVENTTARGET", F + "AddOtherFieldbtn" } });
             Assert.Contains(F + "OtherFieldsUC$fieldUC_" + other + "$FieldValue", site.Html);
             Assert.Contains("value=\"i7\"", site.Html);
+        }
+
+        [Fact]
+        public void TwoMultiSelectFieldsOnOneProductBothKeepTheirValues()
+        {
+            var site = new Site().AdminLogin();
+            string name = Unique(), id = AddProduct(site, name);
+            var fields = new List<string>();
+            var values = new List<string>();
+            foreach (string field in new[] { "Care", "Tags" })
+            {
+                fields.Add(Site.Scalar("INSERT INTO Fields (FieldName, FieldType) VALUES (@p0, 4); SELECT LAST_INSERT_ID()", field + name));
+                values.Add(Site.Scalar("INSERT INTO FieldsValues (FieldID, FieldValue) VALUES (@p0, 'A'), (@p0, 'B'); SELECT MAX(FieldValueID) FROM FieldsValues WHERE FieldID = @p0", fields.Last()));
+            }
+            site.Get(Pages + "ProductSpecifications.aspx?ProductID=" + id);
+            foreach (string field in fields)
+                site.Post(new Dictionary<string, string> { { F + "OtherFieldsdd", field }, { "__EVENTTARGET", F + "AddOtherFieldbtn" } });
+            var lists = fields.Select(field => F + "OtherFieldsUC$fieldUC_" + field + "$FieldValues").ToList();
+
+            site.Post(new Dictionary<string, string> { { lists[0], values[0] }, { lists[1], values[1] }, { F + "UpdateSpecsbtn", "Update" } });
+            Assert.Equal(values[0] + "," + values[1], Site.Scalar("SELECT GROUP_CONCAT(FieldValueID ORDER BY FieldValueID) FROM ProductsFieldsValues WHERE ProductID = @p0", id));
+            site.Post(new Dictionary<string, string> { { lists[0], null }, { lists[1], values[1] }, { F + "UpdateSpecsbtn", "Update" } });
+            Assert.Equal(values[1], Site.Scalar("SELECT GROUP_CONCAT(FieldValueID) FROM ProductsFieldsValues WHERE ProductID = @p0", id));
+            Assert.Equal("2", Site.Scalar("SELECT COUNT(*) FROM ProductsFields WHERE ProductID = @p0", id));
+        }
+
+        [Fact]
+        public void ACategoryAddedUnderAProductsURLLeavesThatURLOpeningTheProduct()
+        {
+            var site = new Site().AdminLogin();
+            string name = Unique(), categories = "/Admin/Catalog/Sections/Categories.aspx?SectionID=";
+            site.Get("/Admin/Catalog/Sections/Sections.aspx");
+            site.Post(new Dictionary<string, string> { { F + "SectionName", "S" + name }, { F + "SectionURL", "s" + name }, { F + "SectionDesc", "About" }, { F + "Button1", "Add section" } });
+            categories += Site.Scalar("SELECT CategoryID FROM Categories WHERE CategoryName = @p0", "S" + name);
+            site.Get(categories);
+            site.Post(new Dictionary<string, string> { { F + "CategoryName", name }, { F + "CategoryURL", "c" + name }, { F + "CategoryDesc", "About" }, { F + "Button1", "Add category" } });
+            AddProduct(site, name, name);
+
+            site.Get(categories);
+            Assert.ThrowsAny<Exception>(() => site.Post(new Dictionary<string, string> { { F + "CategoryName", "K" + name }, { F + "CategoryURL", name },
+                { F + "CategoryDesc", "About" }, { F + "Button1", "Add category" } }));
+            Assert.Equal("0", Site.Scalar("SELECT COUNT(*) FROM Categories WHERE CategoryName = @p0", "K" + name));
+
+            Assert.Matches("<title>\\s*" + name + "\\s*</title>", new Site().Get("/" + name + ".aspx"));
         }
 
         [Fact]

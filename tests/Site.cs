@@ -31,13 +31,16 @@ namespace CyvoRio.Tests
             return Keep(client.GetAsync(path).Result);
         }
 
-        /// <summary>Posts the current page's form back with the given fields changed, as a browser does,
-        /// with a file in the named file field when one is given</summary>
+        /// <summary>Posts the current page's form back with the given fields changed (left out where null), as a
+        /// browser does, with a file in the named file field when one is given</summary>
         public string Post(Dictionary<string, string> fields, string fileField = null, string fileName = null, byte[] file = null)
         {
             var form = Form(Html);
             foreach (var f in fields)
-                form[f.Key] = f.Value;
+                if (f.Value == null)
+                    form.Remove(f.Key);
+                else
+                    form[f.Key] = f.Value;
             var body = new MultipartFormDataContent();
             foreach (var f in form)
                 body.Add(new StringContent(f.Value), f.Key);

@@ -1109,10 +1109,11 @@ BEGIN
 END$$
 
 -- The URL is registered before its object exists; UpdateUrlID gives it the object's ID.
+-- A URL already in use is refused by the key, so no object takes over another's URL.
 DROP PROCEDURE IF EXISTS AddNewUrl$$
 CREATE PROCEDURE AddNewUrl(URL VARCHAR(125), URLType SMALLINT)
 BEGIN
-  INSERT IGNORE INTO URLs (URL, URLType, ID) VALUES (URL, URLType, 0);
+  INSERT INTO URLs (URL, URLType, ID) VALUES (URL, URLType, 0);
 END$$
 
 DROP PROCEDURE IF EXISTS UpdateUrlID$$

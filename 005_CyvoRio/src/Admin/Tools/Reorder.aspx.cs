@@ -17,13 +17,14 @@ namespace CyvoRio.Admin.Tools
         {
             // Anyone without the admin session flag is redirected before any output is written.
             if (Session["AdminLogedIn"] == null || Session["AdminLogedIn"].ToString() != "Yes") Response.Redirect("~/Admin/");
-            Response.Write("This feature does not work right now");
             if (String.IsNullOrEmpty(Request["What"]))
             {
                 // Without a What parameter there is nothing to reorder, so the response stops
                 // here.
                 Response.End();
             }
+            // A postback keeps the order the user gave the list; MakeUpdate binds it again.
+            if (!IsPostBack)
             switch (Request["What"])
             {
                 case "Categories":

@@ -98,8 +98,10 @@ namespace CyvoRio.Admin.Controls.Products.Fields
 
         private void UpdateFieldValueID()
         {
-            // Clears the product's field values, then adds back each item that is selected.
-            AdminFields.DeleteProductsFields(productID);
+            // Clears this field's values on the product, keeping the field on it, then adds back
+            // each item that is selected.
+            AdminFields.DeleteProductField(productID, fieldID);
+            AdminFields.UpdateProductFieldValue(productID, fieldID, "");
             int fieldValueID;
             foreach (ListItem li in FieldValues.Items)
             {
