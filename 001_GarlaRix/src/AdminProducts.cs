@@ -110,7 +110,7 @@ namespace GarlaRix
             param = myCommand.CreateParameter();
             param.ParameterName = "@ProductComision";
             param.Value = comision;
-            param.DbType = DbType.Int16;
+            param.DbType = DbType.Decimal;
             myCommand.Parameters.Add(param);
 
             param = myCommand.CreateParameter();
@@ -1997,6 +1997,15 @@ namespace GarlaRix
                 // written below. The file format Image.Save writes is not chosen from this
                 // extension.
                 string imageExtension = Path.GetExtension(Path.GetFileName(ProductFile.FileName));
+                // Only an extension that one of the image decoders reads, such as ".jpg" or ".png",
+                // is written into the public image folder.
+                string extensionPattern = "*" + imageExtension.ToUpperInvariant();
+                bool isImageExtension = false;
+                foreach (System.Drawing.Imaging.ImageCodecInfo codec in System.Drawing.Imaging.ImageCodecInfo.GetImageDecoders())
+                    if (Array.IndexOf(codec.FilenameExtension.ToUpperInvariant().Split(';'), extensionPattern) >= 0)
+                        isImageExtension = true;
+                if (!isImageExtension)
+                    throw new ArgumentException("Unsupported image file type.");
                 // The temp name is unique per product and slot, so two uploads to different slots
                 // do not clash. Two uploads to the same slot at the same time would share this
                 // file.
