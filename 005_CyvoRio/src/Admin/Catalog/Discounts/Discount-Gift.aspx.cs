@@ -69,13 +69,13 @@ namespace CyvoRio.Admin.Catalog.Discounts
        bool   discountActive = DiscountActivecb.Checked;
        DateTime tempStartTime = DateTime.Now;
        // TryParse sets its out value to DateTime.MinValue when parsing fails, so these defaults
-       // are always overwritten.
+       // are set again after a failed parse.
        DateTime tempEndTime = DateTime.Now.AddMonths(6);
 
-       DateTime.TryParse(FromDatetb.Text, out tempStartTime);
-       DateTime.TryParse(ToDatetb.Text, out tempEndTime);
+       if (!DateTime.TryParse(FromDatetb.Text, out tempStartTime)) tempStartTime = DateTime.Now;
+       if (!DateTime.TryParse(ToDatetb.Text, out tempEndTime)) tempEndTime = DateTime.Now.AddMonths(6);
        // An end before the start is moved to six months after the start, for example start 1 March
-       // gives end 1 September. A start that fails to parse becomes MinValue.
+       // gives end 1 September. A start that fails to parse becomes the current time.
        if (tempEndTime < tempStartTime) tempEndTime = tempStartTime.AddMonths(6);
 
        decimal discountValue = 0;
