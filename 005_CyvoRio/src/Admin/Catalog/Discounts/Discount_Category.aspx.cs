@@ -161,12 +161,14 @@ namespace CyvoRio.Admin.Catalog.Discounts
 
 
 
-            // TryParse overwrites these defaults even when it fails, so unparsable text gives
-            // DateTime.MinValue, not today or six months ahead.
+            // Empty or unparsable text keeps these defaults: today, and six months ahead.
             DateTime fromdate = DateTime.Now;
             DateTime todate = DateTime.Now.AddMonths(6);
-            DateTime.TryParse(FromDatetb.Text, out fromdate);
-            DateTime.TryParse(ToDatetb.Text,   out todate);
+            DateTime parsedDate;
+            if (DateTime.TryParse(FromDatetb.Text, out parsedDate))
+                fromdate = parsedDate;
+            if (DateTime.TryParse(ToDatetb.Text,   out parsedDate))
+                todate = parsedDate;
             // An end before the start is moved to six months after the start, e.g. start 1 March
             // gives end 1 September.
             if ( todate < fromdate)
