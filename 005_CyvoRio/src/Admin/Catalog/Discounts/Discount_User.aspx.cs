@@ -132,15 +132,15 @@ namespace CyvoRio.Admin.Catalog.Discounts
             string DiscountCode = DiscountCodetb.Text;
             string Desc = DiscountDesctb.Text;
             bool Active = DiscountActivecb.Checked;
-            // These defaults do not survive a failed parse, because TryParse sets its out value to
-            // DateTime.MinValue on failure.
+            // The To default does not survive a failed parse, because TryParse sets its out value to
+            // DateTime.MinValue on failure. An unreadable start date falls back to now.
             DateTime From = DateTime.Now;
             DateTime To = DateTime.Now.AddMonths(6);
-            DateTime.TryParse(FromDatetb.Text, out From);
+            if (!DateTime.TryParse(FromDatetb.Text, out From)) From = DateTime.Now;
             DateTime.TryParse(ToDatetb.Text, out To);
 
             // An unreadable or earlier end date becomes the start plus six months. If both boxes
-            // are unreadable, both are MinValue and To becomes MinValue plus six months.
+            // are unreadable, From is now and To becomes now plus six months.
             if (To <= From) To = From.AddMonths(6);
 
             Decimal Value = new Decimal();
