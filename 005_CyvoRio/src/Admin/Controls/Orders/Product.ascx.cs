@@ -29,8 +29,8 @@ namespace CyvoRio.Admin.Controls.Orders
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            // Runs on every load and again through ShowDetails, so options are appended to the
-            // panel each call.
+            // Runs on every load and again through ShowDetails; each call rebuilds the options
+            // panel.
             ShowSelectedVariants();
             ShowSelectedOptions();
         }
@@ -82,8 +82,8 @@ namespace CyvoRio.Admin.Controls.Orders
             DataTable options = AdminOrders.GetOrderStackOptions(orderID,productID, stackID);
             if (options.Rows.Count > 0)
             {
-                // The options table is appended with +=, so repeated calls add further copies.
-                OptionsPanel.InnerHtml += "<table width=\"100%\" class=\"greyborder\">\n\t";
+                // The options table is rebuilt from scratch each call.
+                OptionsPanel.InnerHtml = "<table width=\"100%\" class=\"greyborder\">\n\t";
                 OptionsPanel.InnerHtml += "<tr><td colspan=\"2\"><strong>Product Options</strong></td></tr>\n\t";
                 //add some input box for spesific option type on the bases of rows returned by last db call 
                 foreach (DataRow row in options.Rows)
@@ -181,7 +181,7 @@ namespace CyvoRio.Admin.Controls.Orders
 
             DataTable options = AdminOptions.GetProductOptionValues(productID, optionID);
             //get option values basses on option ids stored in order table
-            DataRow[] selectedRows = options.Select("OptionValueID IN (" + selectedValues + ")");
+            DataRow[] selectedRows = selectedValues.Trim().Length == 0 ? new DataRow[0] : options.Select("OptionValueID IN (" + selectedValues + ")");
             if (selectedRows.Length > 0)
             {
                 OptionsPanel.InnerHtml += "<tr><td width=\"30%\"><span title=\"" + HttpUtility.HtmlEncode(row["OptionDescription"].ToString()) + "\">" + HttpUtility.HtmlEncode(row["OptionName"].ToString()) + "</span></td><td>\n\t";
@@ -209,7 +209,7 @@ namespace CyvoRio.Admin.Controls.Orders
 
             DataTable options = AdminOptions.GetProductOptionSourceValues(productID, optionID);
             //get option values basses on option ids stored in order table
-            DataRow[] selectedRows = options.Select("OptionValueID IN (" + selectedValues + ")");
+            DataRow[] selectedRows = selectedValues.Trim().Length == 0 ? new DataRow[0] : options.Select("OptionValueID IN (" + selectedValues + ")");
             if (selectedRows.Length > 0)
             {
                 OptionsPanel.InnerHtml += "<tr><td width=\"30%\"><span title=\"" + HttpUtility.HtmlEncode(row["OptionDescription"].ToString()) + "\">" + HttpUtility.HtmlEncode(row["OptionName"].ToString()) + "</span></td><td>\n\t";
