@@ -23,6 +23,7 @@ namespace CyvoRio.Admin.Controls.Products.Options
                 OptiondName.Text = optionRow["OptionName"].ToString();
                 ProdIDhf.Value = productID.ToString();
                 OptionIDhf.Value = optionRow["OptionID"].ToString();
+                optionID = Convert.ToInt32(optionRow["OptionID"]);
                 OptionPrice.Text = optionRow["OptionPrice"].ToString();
             }
             else
