@@ -31,6 +31,7 @@ namespace CyvoRio.Admin.Controls.Products.Options
                 OptionValue.Text = optionRow["OptionValue"].ToString();
                 ProdIDhf.Value = productID.ToString();
                 OptionIDhf.Value = optionRow["OptionID"].ToString();
+                optionID = int.Parse(OptionIDhf.Value);
                 OptionPrice.Text = optionRow["OptionPrice"].ToString();
             }
             else
