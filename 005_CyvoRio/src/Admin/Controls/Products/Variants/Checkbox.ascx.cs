@@ -37,6 +37,7 @@ namespace CyvoRio.Admin.Controls.Products.Variants
                 VariantdName.Text = variantRow["VariantName"].ToString();
                 ProdIDhf.Value = productID.ToString();
                 VariantIDhf.Value = variantRow["VariantID"].ToString();
+                variantID = int.Parse(VariantIDhf.Value);
                 VariantPrice.Text = variantRow["VariantPrice"].ToString();
             }
             else
