@@ -29,6 +29,7 @@ namespace CyvoRio.Admin.Controls.Products.Variants
                 this.VariantValue.Text = this.variantRow["VariantValue"].ToString();
                 this.ProdIDhf.Value = productID.ToString();
                 this.VariantIDhf.Value = this.variantRow["VariantID"].ToString();
+                variantID = Convert.ToInt32(this.variantRow["VariantID"]);
                 this.VariantPrice.Text = this.variantRow["VariantPrice"].ToString();
             }
             else
