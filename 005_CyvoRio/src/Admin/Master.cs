@@ -132,7 +132,7 @@ namespace CyvoRio.Admin
             htmlScript.Attributes.Add("type", "text/javascript");
             htmlScript.Attributes.Add("language", "JavaScript");
             // ResolveClientUrl turns the "~" path into one relative to the current request.
-            htmlScript.Attributes.Add("src", htmlScript.ResolveClientUrl(src));
+            htmlScript.Attributes.Add("src", Page.ResolveClientUrl(src));
             Page.Header.Controls.Add(htmlScript);
 
         }
