@@ -39,7 +39,7 @@ namespace CyvoRio.Admin.Newsletter
 			// Resubmit to the queue
 			DataRow newsRow = ASPMassNewsletter.Newsletter.GetNewsletter(newsletterID);
 			string groups;
-			if (newsRow["Groups"].ToString().Split(',').Length > 0)
+			if (newsRow["Groups"].ToString().Trim().Length > 0)
 			{
 				groups = newsRow["Groups"].ToString();
 			}
@@ -69,7 +69,7 @@ namespace CyvoRio.Admin.Newsletter
 			DataRow newsRow = ASPMassNewsletter.Newsletter.GetNewsletter(newsletterID);
 			string groups;
 			
-			if (newsRow["Groups"].ToString().Split(',').Length > 0)
+			if (newsRow["Groups"].ToString().Trim().Length > 0)
 			{
 				groups = newsRow["Groups"].ToString();
 			}
