@@ -286,7 +286,7 @@ namespace CyvoRio.Admin.Orders
         {
             LinkButton lkb = (LinkButton)sender;
             GridViewRow row = (GridViewRow)lkb.Parent.Parent;
-            ProductConfiguration.ProductID = 3;
+            ProductConfiguration.ProductID = Convert.ToInt32(ProductsGrid.DataKeys[row.RowIndex].Value);
             ProductConfiguration.OrderID = orderID;
             ProductConfigurationUpdatePanel.Update();
         }
