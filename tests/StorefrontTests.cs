@@ -328,7 +328,8 @@ namespace CyvoRio.Tests
         {
             var site = new Site();
             foreach (string bad in new[] { "/Categories/Category.aspx?CategoryID=abc", "/Manufacturers/Manufacturer.aspx",
-                "/Products/Product.aspx?ProductID=1&CategoryID=x", "/Products/Compare.aspx", "/Cms/Page.aspx?Page=none" + id })
+                "/Products/Product.aspx?ProductID=1&CategoryID=x", "/Products/Compare.aspx", "/Cms/Page.aspx?Page=none" + id,
+                "/Categories/Category.aspx?CategoryID=" + int.MaxValue, "/Products/Product.aspx?ProductID=1&CategoryID=" + int.MaxValue })
             {
                 Assert.Contains("<span id=\"ctl00_PageTitlelbl\">Error</span>", site.Get(bad));
                 Assert.Equal("/Errors/Error.aspx", site.Location.AbsolutePath);

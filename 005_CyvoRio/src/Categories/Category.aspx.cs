@@ -102,8 +102,12 @@ namespace CyvoRio.Categories
         private void SetCategryRow()
         {
             DataTable dt = Sections.GetSection(_categoryID);
-            // Assumes the category exists; an unknown ID gives an empty table and this index
-            // throws.
+            // An unknown ID gives an empty table, which sends the shopper to the error page.
+            if (dt.Rows.Count == 0)
+            {
+                Response.Redirect("/Errors/Error.aspx");
+                return;
+            }
             _categoryRow = dt.Rows[0];
         }
 
