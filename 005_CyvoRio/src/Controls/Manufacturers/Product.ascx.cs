@@ -103,8 +103,8 @@ namespace CyvoRio.Controls.Manufacturers {
             {
                 foreach (DataRow row in _productSpecifications) 
                 {
-                    // Specification names and values are written into HTML without encoding.
-                    sb.AppendFormat("<strong>{0}</strong>: {1}<br />", row["SpecName"], row["SpecValue"]);
+                    // Specification names and values are HTML-encoded before being written into HTML.
+                    sb.AppendFormat("<strong>{0}</strong>: {1}<br />", HttpUtility.HtmlEncode(row["SpecName"].ToString()), HttpUtility.HtmlEncode(row["SpecValue"].ToString()));
                 }
                 SpecsPlaceholder.InnerHtml = sb.ToString();
                 return true;
@@ -121,7 +121,7 @@ namespace CyvoRio.Controls.Manufacturers {
                 sb.Append("<strong>Variants</strong>: ");
                 List<string> variants= new List<string>();
                 foreach (DataRow row in _productVariants) {
-                    variants.Add(row["VariantName"].ToString());
+                    variants.Add(HttpUtility.HtmlEncode(row["VariantName"].ToString()));
                 }
                 sb.Append(String.Join(", ", variants.ToArray()));
             VariantsPlaceHolder.InnerHtml = sb.ToString();
