@@ -180,6 +180,7 @@ namespace CyvoRio.Controls.Orders
 			string rowValues = row["OptionValue"].ToString();
 
 			// The product option possible selections
+			if (rowValues.Trim().Length == 0) return;
 			DataTable values = Options.GetProductOptionValues(productID, OptionID);
 			DataRow[] valueRows = values.Select("OptionValueID IN (" + rowValues + ")");
 
@@ -206,6 +207,7 @@ namespace CyvoRio.Controls.Orders
 			string rowValues = row["OptionValue"].ToString();
 
 			// The product option possible selections
+			if (rowValues.Trim().Length == 0) return;
 			DataTable values = Options.GetProductOptionSourceValues(productID, OptionID);
 			DataRow[] valueRows = values.Select("OptionValueID IN (" + rowValues + ")");
 
