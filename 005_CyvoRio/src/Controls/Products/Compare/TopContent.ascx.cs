@@ -109,9 +109,9 @@ namespace CyvoRio.Controls.Products.Compare
 				// make product URL
 				product.AppendFormat(
 					"<td><a href=\"/{0}/{1}.aspx\">{2}</a></td>",
-					_categoryData["CategoryURL"].ToString(),
-					dr["ProductURL"].ToString(),
-					dr["ProductName"].ToString());
+					HttpUtility.HtmlEncode(_categoryData["CategoryURL"].ToString()),
+					HttpUtility.HtmlEncode(dr["ProductURL"].ToString()),
+					HttpUtility.HtmlEncode(dr["ProductName"].ToString()));
 			}
 
 			product.Append("<td rowspan=\"7\">&nbsp;</td>");
@@ -172,7 +172,7 @@ namespace CyvoRio.Controls.Products.Compare
 					product.Append("<td>");
 					foreach (DataRow _ps in productStock)
 					{
-						product.Append(_ps["VariantName"].ToString() + " ");
+						product.Append(HttpUtility.HtmlEncode(_ps["VariantName"].ToString()) + " ");
 					}
 					product.Append("</td>");
 				}
