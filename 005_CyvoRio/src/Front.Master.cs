@@ -33,7 +33,7 @@ public partial class Front : System.Web.UI.MasterPage {
 		Response.Expires = -1;
 		
 		_AppPath = Request.ApplicationPath;
-		_StylePath = _AppPath + "App_Themes/" + Page.Theme + "/";
+		_StylePath = VirtualPathUtility.AppendTrailingSlash( _AppPath ) + "App_Themes/" + Page.Theme + "/";
        
 
 		AddScipt( "~/Images/js/prototype.js" ); //prototype must be first
