@@ -136,6 +136,15 @@ public partial class Compare : System.Web.UI.Page {
 
 	private void selectProductDD_SelectedIndexChanged( object sender, EventArgs e ) {
 		DropDownList selectedDropDown = ( DropDownList ) sender;
+		if ( selectedDropDown.SelectedValue == "nextpage" || selectedDropDown.SelectedValue == "previouspage" ) {
+			if ( ViewState["offset"] != null )
+				offset = ( int ) ViewState["offset"];
+			offset += selectedDropDown.SelectedValue == "nextpage" ? limit : -limit;
+			ViewState["offset"] = offset;
+			SelectProductPlaceHolder.Controls.Clear();
+			SetDinamicSelectOtherProduct( true );
+			return;
+		}
 		if ( selectedDropDown.SelectedIndex != -1 ) { //stop the initial data binding
 			int idOffset = 0;
 			int.TryParse( selectedDropDown.Attributes["IndexID"], out  idOffset );
