@@ -26,7 +26,7 @@ public partial class Search : System.Web.UI.Page {
 	protected void Page_Load( object sender, EventArgs e ) {
 		string searchString = Request.QueryString["String"];
 
-		if ( !string.IsNullOrEmpty( searchString ) ) {
+		if ( !IsPostBack && !string.IsNullOrEmpty( searchString ) ) {
 			if ( searchString.Trim().Length < 3 ) {
 				Response.Write( "At least 3 characters must be used in search" );
 			} else
