@@ -87,7 +87,7 @@ namespace CyvoRio.Users
                         Session["LogedIn"] = "Yes";
                         Session["UserID"] = userid;
                         Session["Email"] = data.Rows[0]["Email"].ToString();
-                        Session["FullName"] = data.Rows[0]["Active"].ToString();
+                        Session["FullName"] = data.Rows[0]["FullName"].ToString();
                         // Ends the response, so the message below is written only when no session
                         // was set.
                         Response.Redirect("/Users/Orders.aspx", true);
