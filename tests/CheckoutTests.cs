@@ -325,6 +325,14 @@ namespace CyvoRio.Tests
                 Assert.Contains("/Users/ViewOrder.aspx?OrderID=" + order + "\">View", s.Get("/Users/Orders.aspx"));
                 s.Get("/Users/ViewOrder.aspx?OrderID=" + order);
                 Assert.Contains("Blue", Click(s, "ViewProductDetailslkb"));
+                // Another customer is sent to their own orders rather than shown or paying this one.
+                string otherEmail;
+                Site other = NewCustomer(out otherEmail);
+                foreach (string page in new[] { "ViewOrder", "CreateOrderStep5" })
+                {
+                    other.Get("/Users/" + page + ".aspx?OrderID=" + order);
+                    Assert.EndsWith("/Users/Orders.aspx", other.Location.AbsolutePath);
+                }
 
                 Choose(s, "PaymentMethodsDD", Sql("SELECT PaymentID FROM Payments WHERE PaymentName = 'Paypal'"));
                 Post(s, "ProceedToPaymentbtn", "Proceed to payment");

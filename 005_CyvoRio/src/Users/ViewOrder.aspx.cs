@@ -36,7 +36,6 @@ namespace CyvoRio.Users
                 // End
             }
             this.Title = "View Order";
-            _userID=1;
             if (_userID == 0)
             {
                 Response.Redirect("/Users/Login.aspx");
@@ -47,6 +46,10 @@ namespace CyvoRio.Users
 
             // Collect Order Details
             _orderDetails = ASPMassFrontend.Orders.GetOrderDetails(_orderID);
+            if (_orderDetails == null || _orderDetails["UserID"].ToString() != _userID.ToString())
+            {
+                Response.Redirect("Orders.aspx");
+            }
 
             // Update the ProductsGrid datasource
             ProductsOrdersDS.SelectParameters["OrderID"].DefaultValue = _orderID.ToString();
