@@ -233,6 +233,10 @@ namespace CyvoRio.Tests
             site.Post(Fields("DiscountedValue", "15", "DiscountMaxUsage", "3", "FromDatetb", "2030-03-01", "ToDatetb", "2030-01-01", "DiscountActivecb", "on", "Updatebtn", "Update"));
             Assert.Equal("15.0000 3 1 2030-03-01 2030-09-01", Site.Scalar("SELECT CONCAT_WS(' ', DiscountedValue, MaxUsage, DiscountActive, "
                 + "DATE(DiscountStartDate), DATE(DiscountEndDate)) FROM Discounts WHERE DiscountID = @p0", id));
+            // Empty dates keep the defaults: from today to six months ahead.
+            site.Post(Fields("FromDatetb", "", "ToDatetb", "", "Updatebtn", "Update"));
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd") + " " + DateTime.Today.AddMonths(6).ToString("yyyy-MM-dd"), Site.Scalar(
+                "SELECT CONCAT_WS(' ', DATE(DiscountStartDate), DATE(DiscountEndDate)) FROM Discounts WHERE DiscountID = @p0", id));
         }
 
         [Fact]

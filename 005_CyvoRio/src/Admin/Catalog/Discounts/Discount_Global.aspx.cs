@@ -75,12 +75,12 @@ namespace CyvoRio.Admin.Catalog.Discounts
             string DiscountCode =DiscountCodetb.Text;
             string DiscountDesc= DiscountDesctb.Text;
             bool  DiscountActive=DiscountActivecb.Checked;
-            // These defaults are overwritten; a failed TryParse sets its out value to
-            // DateTime.MinValue.
+            // These defaults are kept when the date text does not parse.
             DateTime DiscountStartDate= DateTime.Now;
             DateTime DiscountEndDate = DateTime.Now.AddMonths(6);
-            DateTime.TryParse ( FromDatetb.Text,out DiscountStartDate);
-           DateTime.TryParse (ToDatetb.Text,out DiscountEndDate);
+            DateTime parsedDate;
+            if (DateTime.TryParse ( FromDatetb.Text,out parsedDate)) DiscountStartDate = parsedDate;
+           if (DateTime.TryParse (ToDatetb.Text,out parsedDate)) DiscountEndDate = parsedDate;
            // If the end date is before the start, it becomes start plus six months, e.g. start 1
            // Mar gives end 1 Sep.
            if (DiscountEndDate < DiscountStartDate) DiscountEndDate = DiscountStartDate.AddMonths(6);
