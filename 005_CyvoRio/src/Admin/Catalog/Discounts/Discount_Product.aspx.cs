@@ -106,10 +106,12 @@ namespace CyvoRio.Admin.Catalog.Discounts
             DateTime fromDate = DateTime.Now;
             DateTime toDate = DateTime.Now.AddMonths(6);
 
-            // If a date does not parse, TryParse leaves DateTime.MinValue and not the default set
-            // above.
-            DateTime.TryParse(FromDatetb.Text, out fromDate);
-            DateTime.TryParse(ToDatetb.Text, out toDate);
+            // Empty or unparsable text keeps these defaults: today, and six months ahead.
+            DateTime parsedDate;
+            if (DateTime.TryParse(FromDatetb.Text, out parsedDate))
+                fromDate = parsedDate;
+            if (DateTime.TryParse(ToDatetb.Text, out parsedDate))
+                toDate = parsedDate;
 
             // An end date before the start is moved to six months after the start.
             if (toDate < fromDate)
