@@ -143,7 +143,7 @@ namespace CyvoRio.Controls.Search
             if (_productSpecifications.Length > 0)
             {
                 foreach (DataRow specRow in _productSpecifications)
-                    specsString.AppendFormat("<strong>{0}</strong>: {1}<br />", specRow["SpecName"], specRow["SpecValue"]);
+                    specsString.AppendFormat("<strong>{0}</strong>: {1}<br />", HttpUtility.HtmlEncode(specRow["SpecName"].ToString()), HttpUtility.HtmlEncode(specRow["SpecValue"].ToString()));
 
                 SpecsPlaceholder.InnerHtml = specsString.ToString();
                 return true;
@@ -160,7 +160,7 @@ namespace CyvoRio.Controls.Search
                 variantString.Append("<strong>Variants</strong>: ");
                 List<string> variants = new List<string>();
                 foreach (DataRow variant in _productVariants)
-                    variants.Add(variant["VariantName"].ToString());
+                    variants.Add(HttpUtility.HtmlEncode(variant["VariantName"].ToString()));
 
                 // Example: variants "Red" and "Blue" give "<strong>Variants</strong>: Red, Blue".
                 variantString.Append(String.Join(", ", variants.ToArray()));
