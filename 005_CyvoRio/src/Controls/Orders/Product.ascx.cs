@@ -65,7 +65,7 @@ namespace CyvoRio.Controls.Orders
                 foreach (DataRow row in variants.Rows)
                 {
                     VariantsDiv.InnerHtml += "<tr><td width=\"20%\"><span>" +
-                                                                row["VariantName"].ToString() + "</span></td><td>" +
+                                                                HttpUtility.HtmlEncode(row["VariantName"].ToString()) + "</span></td><td>" +
                                                                 row["VariantValue"].ToString() + "</td></tr>";
                 }
             }
