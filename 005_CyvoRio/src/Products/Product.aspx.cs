@@ -104,9 +104,12 @@ namespace CyvoRio.Products
         {
             if (_categoryID > 0)
             {
-                // Rows[0] assumes the section exists; an unknown category ID throws here and does
-                // not reach the error redirect.
-                _categoryRow = ASPMassFrontend.Sections.GetSection(_categoryID).Rows[0];
+                // An unknown category ID gives an empty table, which sends the shopper to the error
+                // page.
+                DataTable sectionData = ASPMassFrontend.Sections.GetSection(_categoryID);
+                if (sectionData.Rows.Count == 0)
+                    Response.Redirect(this.Page.ResolveUrl("~/Errors/Error.aspx"));
+                _categoryRow = sectionData.Rows[0];
                 _categoryURL = _categoryRow["CategoryURL"].ToString();
                 _productData = ASPMassFrontend.Products.GetProductData(_productID);
             }
