@@ -17,6 +17,13 @@ namespace CyvoRio.Users
             {
                 Response.Redirect(this.Page.ResolveUrl("~/Users/Login.aspx"));
             }
+            // Only the user's own orders are paid here.
+            int orderID;
+            if (int.TryParse(Request.QueryString["OrderID"] ?? Request.Form["invoice"], out orderID)
+                && ASPMassFrontend.Orders.GetOrderDetails(orderID)["UserID"].ToString() != Session["UserID"].ToString())
+            {
+                Response.Redirect("Orders.aspx");
+            }
             this.Title = "Payment";
             Master.AddToRoot("User Account", "/Users/Default.aspx");
             Master.AddToRoot("Payment", "");
