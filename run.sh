@@ -5,7 +5,7 @@
 set -e
 cd "$(dirname "$0")"
 top=$PWD
-site=$top/005_CyvoRio/src
+site=$top/CyvoRio/src
 export MONO_IOMAP=all
 
 database() {
@@ -29,6 +29,6 @@ start() {
 case "$1" in
   start) start ;;
   test) start; dotnet test tests/CyvoRio.Tests.csproj -nologo ;;
-  newsletter) mono 006_NewsletterSender/bin/Debug/net48/NewsletterSender.exe ;;
+  newsletter) mono NewsletterSender/bin/Debug/net48/NewsletterSender.exe ;;
   *) echo "usage: run.sh start|test|newsletter"; exit 1 ;;
 esac

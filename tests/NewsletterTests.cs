@@ -63,7 +63,7 @@ namespace CyvoRio.Tests
         {
             return Site.Mails(() =>
             {
-                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_NewsletterSender/bin/Debug/net48/NewsletterSender.exe");
+                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../NewsletterSender/bin/Debug/net48/NewsletterSender.exe");
                 var sender = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false });
                 sender.WaitForExit();
                 Assert.Equal(0, sender.ExitCode);

@@ -223,7 +223,7 @@ namespace CyvoRio.Tests
         public void ProductFileIsDownloadedFromTheGeneralTab()
         {
             int product = Product("p" + id, 1, 0, Category());
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_CyvoRio/src/Files/files/products", (product / 1000 * 1000 + 1000).ToString());
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../CyvoRio/src/Files/files/products", (product / 1000 * 1000 + 1000).ToString());
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, id + ".txt.upload"), "Manual " + id);
             Site.Scalar("CALL UpdateProductFile(@p0, @p1)", product, id + ".txt");
