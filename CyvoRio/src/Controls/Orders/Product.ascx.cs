@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ASPMassFrontend;
 using GarlaRix;
+using ASPMAssBase;
 
 namespace CyvoRio.Controls.Orders
 {
@@ -90,22 +91,22 @@ namespace CyvoRio.Controls.Orders
                 {
                     switch (int.Parse(row["OptionType"].ToString()))
                     {
-                        case 1:
+                        case (int)BaseValues.OptionType.TextInput:
                             AddOptionFieldBox(row);
                             break;
-                        case 2:
+                        case (int)BaseValues.OptionType.CheckBox:
                             AddOptionCheckBox(row);
                             break;
-                        case 3:
+                        case (int)BaseValues.OptionType.DefinedSelect:
                             AddOptionSelect(row);
                             break;
-                        case 4:
+                        case (int)BaseValues.OptionType.DefinedMultiSelect:
                             AddOptionMultiSelect(row);
                             break;
-                        case 5:
+                        case (int)BaseValues.OptionType.ExternalDataSingleSelect:
                             AddOptionSelectSourceDataRow(row);
                             break;
-                        case 6:
+                        case (int)BaseValues.OptionType.ExternalDataMultiSelect:
                             AddOptionMultiSelectSource(row);
                             break;
 

@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
+using ASPMAssBase;
 
 namespace CyvoRio.Controls.Product
 {
@@ -234,22 +235,22 @@ namespace CyvoRio.Controls.Product
                     // checked. CheckOptions has to keep the same mapping.
                     switch (int.Parse(row["OptionTypeID"].ToString()))
                     {
-                        case 1:
+                        case (int)BaseValues.OptionType.TextInput:
                             AddOptionFieldBox(row);
                             break;
-                        case 2:
+                        case (int)BaseValues.OptionType.CheckBox:
                             AddOptionCheckBox(row);
                             break;
-                        case 3:
+                        case (int)BaseValues.OptionType.DefinedSelect:
                             AddOptionSelect(row);
                             break;
-                        case 4:
+                        case (int)BaseValues.OptionType.DefinedMultiSelect:
                             AddOptionMultiSelect(row);
                             break;
-                        case 5:
+                        case (int)BaseValues.OptionType.ExternalDataSingleSelect:
                             AddOptionSelectSourceDataRow(row);
                             break;
-                        case 6:
+                        case (int)BaseValues.OptionType.ExternalDataMultiSelect:
                             AddOptionMultiSelectSource(row);
                             break;
                     }
@@ -580,22 +581,22 @@ namespace CyvoRio.Controls.Product
                     // the matching check.
                     switch (int.Parse(row["OptionTypeID"].ToString()))
                     {
-                        case 1:
+                        case (int)BaseValues.OptionType.TextInput:
                             CheckOptionFieldBox(row);
                             break;
-                        case 2:
+                        case (int)BaseValues.OptionType.CheckBox:
                             CheckOptionCheckBox(row);
                             break;
-                        case 3:
+                        case (int)BaseValues.OptionType.DefinedSelect:
                             CheckOptionSelect(row);
                             break;
-                        case 4:
+                        case (int)BaseValues.OptionType.DefinedMultiSelect:
                             CheckOptionMultiSelect(row);
                             break;
-                        case 5:
+                        case (int)BaseValues.OptionType.ExternalDataSingleSelect:
                             CheckOptionSelectSourceDataRow(row);
                             break;
-                        case 6:
+                        case (int)BaseValues.OptionType.ExternalDataMultiSelect:
                             CheckOptionMultiSelectSource(row);
                             break;
                     }

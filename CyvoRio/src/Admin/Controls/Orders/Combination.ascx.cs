@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using AjaxControlToolkit;
 using GarlaRix;
+using ASPMAssBase;
 
 namespace CyvoRio.Admin.Controls.Orders
 {
@@ -255,22 +256,22 @@ namespace CyvoRio.Admin.Controls.Orders
                     // the posted fields back by the same names.
                     switch (int.Parse(row["OptionTypeID"].ToString()))
                     {
-                        case 1: // Field Box
+                        case (int)BaseValues.OptionType.TextInput: // Field Box
                             AddOptionFieldBox(row);
                             break;
-                        case 2: // CheckBox
+                        case (int)BaseValues.OptionType.CheckBox: // CheckBox
                             AddOptionCheckBox(row);
                             break;
-                        case 3: // Select
+                        case (int)BaseValues.OptionType.DefinedSelect: // Select
                             AddOptionSelect(row);
                             break;
-                        case 4: // MultiSelect
+                        case (int)BaseValues.OptionType.DefinedMultiSelect: // MultiSelect
                             AddOptionMultiSelect(row);
                             break;
-                        case 5: // Select from a source
+                        case (int)BaseValues.OptionType.ExternalDataSingleSelect: // Select from a source
                             AddOptionSelectSourceDataRow(row);
                             break;
-                        case 6: // MultiSelect from a source
+                        case (int)BaseValues.OptionType.ExternalDataMultiSelect: // MultiSelect from a source
                             AddOptionMultiSelectSource(row);
                             break;
                     }
@@ -674,22 +675,22 @@ namespace CyvoRio.Admin.Controls.Orders
                 {
                     switch (int.Parse(row["OptionTypeID"].ToString()))
                     {
-                        case 1: // Field Box
+                        case (int)BaseValues.OptionType.TextInput: // Field Box
                             CheckOptionFieldBox(row);
                             break;
-                        case 2: // CheckBox
+                        case (int)BaseValues.OptionType.CheckBox: // CheckBox
                             CheckOptionCheckBox(row);
                             break;
-                        case 3: // Select
+                        case (int)BaseValues.OptionType.DefinedSelect: // Select
                             CheckOptionSelect(row);
                             break;
-                        case 4: // MultiSelect
+                        case (int)BaseValues.OptionType.DefinedMultiSelect: // MultiSelect
                             CheckOptionMultiSelect(row);
                             break;
-                        case 5: // Select from datasource
+                        case (int)BaseValues.OptionType.ExternalDataSingleSelect: // Select from datasource
                             CheckOptionSelectSourceDataRow(row);
                             break;
-                        case 6: // MultiSelect from datasource
+                        case (int)BaseValues.OptionType.ExternalDataMultiSelect: // MultiSelect from datasource
                             CheckOptionMultiSelectSource(row);
                             break;
                     }
