@@ -46,7 +46,7 @@ namespace CyvoRio.Users
 
             // Collect Order Details
             _orderDetails = ASPMassFrontend.Orders.GetOrderDetails(_orderID);
-            if (_orderDetails == null || _orderDetails["UserID"].ToString() != _userID.ToString())
+            if (_orderDetails["UserID"].ToString() != _userID.ToString())
             {
                 Response.Redirect("Orders.aspx");
             }
