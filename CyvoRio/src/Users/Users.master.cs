@@ -19,7 +19,7 @@ namespace CyvoRio.Users
         {
             _AppPath = Request.ApplicationPath;
             // The theme folder path is built from the application path and the page theme.
-            _StylePath = _AppPath + "App_Themes/" + Page.Theme + "/";
+            _StylePath = System.Web.VirtualPathUtility.AppendTrailingSlash(_AppPath) + "App_Themes/" + Page.Theme + "/";
 
 
             AddScipt("~/Images/js/prototype.js");
