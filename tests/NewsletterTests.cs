@@ -58,16 +58,20 @@ namespace CyvoRio.Tests
             Assert.Contains("Newsletter has been processed", site.Html);
         }
 
+        /// <summary>Runs NewsletterSender and returns its exit code</summary>
+        private static int Run()
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../NewsletterSender/bin/Debug/net48/NewsletterSender.exe");
+            var sender = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false, RedirectStandardError = true });
+            sender.StandardError.ReadToEnd();
+            sender.WaitForExit();
+            return sender.ExitCode;
+        }
+
         /// <summary>Runs NewsletterSender against a local SMTP server and returns the messages that arrived</summary>
         private static string[] Send()
         {
-            return Site.Mails(() =>
-            {
-                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../NewsletterSender/bin/Debug/net48/NewsletterSender.exe");
-                var sender = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false });
-                sender.WaitForExit();
-                Assert.Equal(0, sender.ExitCode);
-            });
+            return Site.Mails(() => Assert.Equal(0, Run()));
         }
 
         /// <summary>The body of a mail as the SMTP server printed it, decoded by the transfer encoding and charset that the mail declares</summary>
@@ -172,11 +176,13 @@ namespace CyvoRio.Tests
             string group = AddGroup(site, "g" + u);
             AddSubscriber(site, "a" + u + "@x.test", group);
             AddSubscriber(site, "b" + u + "@x.test", group);
-            string id = Compose(site, "now" + u, group, DateTime.Now.AddMinutes(-1), DateTime.Now.AddDays(1));
+            string id = Compose(site, "now" + u, group, DateTime.Now.AddDays(-30), DateTime.Now.AddDays(1));
             Compose(site, "later" + u, group, DateTime.Now.AddDays(1), DateTime.Now.AddDays(2));
             Compose(site, "past" + u, group, DateTime.Now.AddDays(-2), DateTime.Now.AddDays(-1));
             foreach (string subject in new[] { "now", "later", "past" })
                 Submit(site, subject + u);
+            // With no SMTP server the run fails, and the recipients wait for the next run.
+            Assert.NotEqual(0, Run());
 
             string[] mails = Send().Where(m => m.Contains("Subject: now" + u + "'")).ToArray();
             Assert.Equal(2, mails.Length);

@@ -63,6 +63,7 @@ namespace NewsletterSender
                     // A failed send throws out of both loops, so the remaining recipients and
                     // issues wait for the next run.
                     client.Send(message);
+                    SetNewsletterEmailSent(queueID);
                 }
             }
         }
@@ -154,6 +155,21 @@ namespace NewsletterSender
             }
 
             return dt;
+        }
+
+        public static void SetNewsletterEmailSent(int queueID)
+        {
+            DbCommand comm = BaseDB.CreateCommand();
+            comm.CommandText = "SetNewsletterEmailSent";
+
+            DbParameter p1 = comm.CreateParameter();
+            p1.ParameterName = "@QueueID";
+            p1.Value = queueID;
+            p1.DbType = DbType.Int32;
+            p1.Direction = ParameterDirection.Input;
+            comm.Parameters.Add(p1);
+
+            BaseDB.ExecuteNonQuery(comm);
         }
     }
 }

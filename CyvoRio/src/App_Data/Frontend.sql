@@ -1292,8 +1292,8 @@ END$$
 
 -- ================================================================ newsletters
 -- SendNewsletter queues the recipients; the sender takes the pending newsletters and, per
--- newsletter, the queued recipients, which GetPendingNewsletterEmails marks as sent as it returns
--- them, so a later run never mails them again.
+-- newsletter, the queued recipients, and marks each one sent through SetNewsletterEmailSent once
+-- its mail has gone, so a later run never mails it again.
 
 DROP PROCEDURE IF EXISTS CreateNewsletter$$
 CREATE PROCEDURE CreateNewsletter(NewsletterName VARCHAR(255), NewsletterSubject VARCHAR(255), TrackNewsletter TINYINT(1),
@@ -1376,17 +1376,19 @@ BEGIN
   ORDER BY n.StartDate, n.NewsletterID;
 END$$
 
--- Returns the waiting recipients of the newsletter and marks them as sent.
+-- Returns the waiting recipients of the newsletter.
 DROP PROCEDURE IF EXISTS GetPendingNewsletterEmails$$
 CREATE PROCEDURE GetPendingNewsletterEmails(NewsletterID INT)
 BEGIN
-  DECLARE lastID INT;
-  SELECT IFNULL(MAX(q.QueueID), 0) INTO lastID FROM NewsletterQueue q WHERE q.NewsletterID = NewsletterID AND q.IsSent = 0;
   SELECT q.QueueID, q.Email, q.FullName FROM NewsletterQueue q
-  WHERE q.NewsletterID = NewsletterID AND q.IsSent = 0 AND q.QueueID <= lastID
+  WHERE q.NewsletterID = NewsletterID AND q.IsSent = 0
   ORDER BY q.QueueID;
-  UPDATE NewsletterQueue q SET q.IsSent = 1, q.SentDate = NOW()
-  WHERE q.NewsletterID = NewsletterID AND q.IsSent = 0 AND q.QueueID <= lastID;
+END$$
+
+DROP PROCEDURE IF EXISTS SetNewsletterEmailSent$$
+CREATE PROCEDURE SetNewsletterEmailSent(QueueID INT)
+BEGIN
+  UPDATE NewsletterQueue q SET q.IsSent = 1, q.SentDate = NOW() WHERE q.QueueID = QueueID;
 END$$
 
 -- ================================================================ replies and recommendations (NewsletterSender)
