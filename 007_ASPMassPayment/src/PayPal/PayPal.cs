@@ -59,8 +59,9 @@ namespace ASPMassPayment.PayPal
 
         public void AddGetParam(string prm)
         {
+            // The return page alone is no proof of payment: the order waits for the provider's confirmation.
             if (prm == "Paypal")
-                _orderStatus = OrderState.Success;
+                _orderStatus = OrderState.Pending;
             else
                 _orderStatus = OrderState.Pending;
         }
