@@ -176,7 +176,7 @@ namespace CyvoRio.Tests
             string group = AddGroup(site, "g" + u);
             AddSubscriber(site, "a" + u + "@x.test", group);
             AddSubscriber(site, "b" + u + "@x.test", group);
-            string id = Compose(site, "now" + u, group, DateTime.Now.AddDays(-30), DateTime.Now.AddDays(1));
+            string id = Compose(site, "now" + u, group, DateTime.Now.AddMinutes(-1), DateTime.Now.AddDays(1));
             Compose(site, "later" + u, group, DateTime.Now.AddDays(1), DateTime.Now.AddDays(2));
             Compose(site, "past" + u, group, DateTime.Now.AddDays(-2), DateTime.Now.AddDays(-1));
             foreach (string subject in new[] { "now", "later", "past" })
